@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Ionic.Zip;
+
+namespace ImageFlashProject
+{
+    class CImport
+    {
+		Form m_parent;
+
+		public CImport(Form parent)
+		{
+			m_parent = parent;
+		}
+
+		public void import()
+		{
+			string searchExt;
+			if (CSetting.Instance.m_cardType == CSetting.CardType.CardTypeImage)
+			{
+				searchExt = CCommon.GetImageCardSetZipExtention();
+			}
+			else
+			{
+				searchExt = CCommon.GetTextCardSetZipExtention();
+			}
+
+			OpenFileDialog dialog = new OpenFileDialog();
+			dialog.Filter = "カードセット(*" + searchExt + ",*" + searchExt +
+							".pw)|*" + searchExt + ";*" + searchExt + ".pw";
+			dialog.Multiselect = false;
+			dialog.Title = "インポートするファイルを指定して下さい";
+
+			if(dialog.ShowDialog() == DialogResult.OK)
+			{
+				m_parent.Refresh();
+
+				string strZipFileName = null;
+				if (dialog.FileName.EndsWith(searchExt + ".pw"))
+				{
+					try {
+						ZipFile encryptZip =
+							ZipFile.Read(dialog.FileName, System.Text.Encoding.GetEncoding("shift-jis"));
+
+						CPasswordForm form = new CPasswordForm();
+						form.ShowDialog();
+						if (form.GetPassword() == "")
+						{
+							return;
+						}
+
+						encryptZip[0].ExtractWithPassword(
+							CCommon.GetWorkDirFullPath(), form.GetPassword());
+
+						encryptZip.Dispose();
+
+						strZipFileName = CCommon.GetWorkDirFullPath() + "\\" +
+							Path.GetFileNameWithoutExtension(dialog.FileName);
+					}
+					catch (Exception)
+					{
+                        string error = Properties.Resources.StrIllegalPassword;
+						CMessage.Error(error);
+						return;
+					}
+				}
+				else
+				{
+					strZipFileName = dialog.FileName;
+				}
+
+				try {
+					ZipFile zip =
+						ZipFile.Read(strZipFileName, System.Text.Encoding.GetEncoding("shift-jis"));
+					string entryName = zip.EntryFileNames[0].ToString();
+					if (entryName[entryName.Length - 1] != '/')
+					{
+                        string error = Properties.Resources.StrImportFileError;
+						CMessage.Error(error);
+						zip.Dispose();
+						return;
+					}
+					string cardSetName = entryName.Remove(entryName.Length - 1);
+
+					CImportForm form = new CImportForm(cardSetName, zip);
+					form.ShowDialog();
+
+					zip.Dispose();
+				}
+				catch (Exception)
+				{
+					string error = Properties.Resources.StrImportFileError;
+					CMessage.Error(error);
+				}
+			}
+
+		}
+
+
+
+    }
+}
