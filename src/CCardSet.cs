@@ -172,7 +172,7 @@ namespace ImageFlashProject
                         throw new Exception(msg);
                     }
                     card.SetItem1(fields[1]);
-                    if (CSetting.Instance.m_cardType == CSetting.CardType.IMAGE)
+                    if (CSetting.Instance.m_cardType == CARD_TYPE.IMAGE)
                     {
                         if (!File.Exists(GetImageFullPath(idx)))
                         {
@@ -288,7 +288,7 @@ namespace ImageFlashProject
             List<CCard> cards = m_cards;
             this.m_cards = new List<CCard>();
 
-            if (CSetting.Instance.m_viewOrder == CSetting.ViewItemOrder.IMG_TEXT)
+            if (CSetting.Instance.m_viewOrder == CSetting.ViewItemOrder.ITEM1_FIRST)
             {
                 for (int i = 0; i < cards.Count; i++)
                 {
@@ -322,7 +322,7 @@ namespace ImageFlashProject
             List<CCard> cards = m_cards;
             this.m_cards = new List<CCard>();
 
-            if (CSetting.Instance.m_textViewOrder == CSetting.ViewItemOrder.IMG_TEXT)
+            if (CSetting.Instance.m_textViewOrder == CSetting.ViewItemOrder.ITEM1_FIRST)
             {
                 for (int i = 0; i < cards.Count; i++)
                 {

@@ -10,6 +10,12 @@ using System.Windows.Forms;
 
 namespace ImageFlashProject
 {
+    // カードの種類。 IMAGE(画像)、TEXT(文字)
+    public enum CARD_TYPE { IMAGE, TEXT };
+
+    // 動作モード。 起動時の引数で決まり、指定が無い場合は FULL
+    public enum OPERATION_TYPE { FULL, SIMPLE, LITE, ICON };
+
     class CCommon
     {
         public static OPERATION_TYPE m_operation;
@@ -37,7 +43,7 @@ namespace ImageFlashProject
         {
             // Every per-user path below is built on this roaming application data folder.
             string userPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            return userPath + "\\Mekkle";
+            return userPath + Path.DirectorySeparatorChar + "Mekkle";
         }
 
 
@@ -57,11 +63,11 @@ namespace ImageFlashProject
             // separate trees and a set name may exist in both.
             if (cardType == CARD_TYPE.IMAGE)
             {
-                path = GetBaseFolderPath() + "\\data\\Type1";
+                path = GetBaseFolderPath() + Path.DirectorySeparatorChar + "data" + Path.DirectorySeparatorChar + "Type1";
             }
             else
             {
-                path = GetBaseFolderPath() + "\\data\\Type2";
+                path = GetBaseFolderPath() + Path.DirectorySeparatorChar + "data" + Path.DirectorySeparatorChar + "Type2";
             }
             return path;
         }
@@ -75,7 +81,7 @@ namespace ImageFlashProject
         //             作業フォルダのフルパス
         //--------------------------------------------
         {
-            return GetBaseFolderPath() + "\\work";
+            return GetBaseFolderPath() + Path.DirectorySeparatorChar + "work";
         }
 
         public static string GetLicenseFileFullPath()
@@ -87,7 +93,7 @@ namespace ImageFlashProject
         //             ライセンスファイルのフルパス
         //--------------------------------------------
         {
-            return GetBaseFolderPath() + "\\license.xml";
+            return GetBaseFolderPath() + Path.DirectorySeparatorChar + "license.xml";
         }
 
         public static string GetSettingFileFullPath()
@@ -99,7 +105,7 @@ namespace ImageFlashProject
         //             セッティングファイルのフルパス
         //--------------------------------------------
         {
-            return GetBaseFolderPath() + "\\mekkle.xml";
+            return GetBaseFolderPath() + Path.DirectorySeparatorChar + "mekkle.xml";
         }
 
         public static string GetDataDirFullPath(string name)
@@ -111,7 +117,7 @@ namespace ImageFlashProject
         //             カードセットが置かれているフォルダのフルパス
         //--------------------------------------------
         {
-            return GetDataDirFullPath() + "\\" + name;
+            return GetDataDirFullPath() + Path.DirectorySeparatorChar + name;
         }
 
         public static string GetCardSetFileFullPath(string name)
@@ -125,7 +131,7 @@ namespace ImageFlashProject
         {
             // The CSV carries the set's own name inside its folder. For example, set "abc" gives
             // ...\data\Type1\abc\abc.csv.
-            return GetDataDirFullPath(name) + "\\" + name + ".csv";
+            return GetDataDirFullPath(name) + Path.DirectorySeparatorChar + name + ".csv";
         }
 
         public static string GetCardSetName(string name)
@@ -151,7 +157,7 @@ namespace ImageFlashProject
         //             画像データが置かれているフォルダのフルパス
         //--------------------------------------------
         {
-            return GetDataDirFullPath(name) + "\\" + "Picture";
+            return GetDataDirFullPath(name) + Path.DirectorySeparatorChar + "Picture";
         }
 
         public static string GetImageDataFileFullPath(string name1, string name2)
@@ -164,7 +170,7 @@ namespace ImageFlashProject
         //             画像データファイルのフルパス
         //--------------------------------------------
         {
-            return GetImageDataDirFullPath(name1) + "\\" + name2;
+            return GetImageDataDirFullPath(name1) + Path.DirectorySeparatorChar + name2;
         }
 
         public static string GetImageDataFilePath(string name)
@@ -176,7 +182,7 @@ namespace ImageFlashProject
         //             画像データファイルの相対パス
         //--------------------------------------------
         {
-            return "Picture" + "\\" + name;
+            return "Picture" + Path.DirectorySeparatorChar + name;
         }
 
         public static string ConvToThumbnailPath(string path)
@@ -190,7 +196,7 @@ namespace ImageFlashProject
         {
             // The thumbnail always ends in "_s.jpg" whatever the source extension. For example,
             // C:\a\b.png gives C:\a\b_s.jpg.
-            return Path.GetDirectoryName(path) + "\\" + Path.GetFileNameWithoutExtension(path) + "_s.jpg";
+            return Path.GetDirectoryName(path) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(path) + "_s.jpg";
         }
 
         public static string GetHtmlDirFullPath(string path)
@@ -204,7 +210,7 @@ namespace ImageFlashProject
         {
             // The folder sits beside the page and takes the page's name. For example,
             // C:\a\page.htm gives C:\a\page.files.
-            return Path.GetDirectoryName(path) + "\\" + Path.GetFileNameWithoutExtension(path) + ".files";
+            return Path.GetDirectoryName(path) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(path) + ".files";
         }
 
         public static string GetSoundDataDirFullPath(string name)
@@ -216,7 +222,7 @@ namespace ImageFlashProject
         //             サウンドデータが置かれているフォルダのフルパス
         //--------------------------------------------
         {
-            return GetDataDirFullPath(name) + "\\" + "Sound";
+            return GetDataDirFullPath(name) + Path.DirectorySeparatorChar + "Sound";
         }
 
         public static string GetSoundDataFileFullPath(string name1, string name2)
@@ -229,7 +235,7 @@ namespace ImageFlashProject
         //             サウンドデータファイルのフルパス
         //--------------------------------------------
         {
-            return GetSoundDataDirFullPath(name1) + "\\" + name2;
+            return GetSoundDataDirFullPath(name1) + Path.DirectorySeparatorChar + name2;
         }
 
         public static string GetSoundDataFilePath(string name)
@@ -241,7 +247,7 @@ namespace ImageFlashProject
         //             サウンドデータファイルの相対パス
         //--------------------------------------------
         {
-            return "Sound" + "\\" + name;
+            return "Sound" + Path.DirectorySeparatorChar + name;
         }
 
         public static string GetImageCardSetZipExtention()
@@ -290,7 +296,7 @@ namespace ImageFlashProject
         //--------------------------------------------
         {
             // The help file is looked up beside the executable, not in the per-user folder.
-            return Application.StartupPath + "\\mekkle_help.chm";
+            return Application.StartupPath + Path.DirectorySeparatorChar + "mekkle_help.chm";
         }
 
         public static Bitmap ReadImage(string fileName)

@@ -570,7 +570,7 @@ namespace ImageFlashProject
             int selecteedRow = dataGridView1.SelectedRows[0].Index;
 
             // 録音ファイル名
-            String recFile = CCommon.GetWorkDirFullPath() + "\\tmp.wav";
+            String recFile = CCommon.GetWorkDirFullPath() + Path.DirectorySeparatorChar + "tmp.wav";
 
             // 自動終了時間
             int autoStopTime = 600 * 1000;
@@ -614,7 +614,7 @@ namespace ImageFlashProject
                 // The recording is named by the zero-padded card ID, e.g. ID 7 gives "007.wav" in
                 // the work folder. tmp.wav is overwritten by the next recording. On save it is
                 // copied to the set's sound folder as "7.wav".
-                String workFile = CCommon.GetWorkDirFullPath() + "\\" + cardID.ToString("000") + ".wav";
+                String workFile = CCommon.GetWorkDirFullPath() + Path.DirectorySeparatorChar + cardID.ToString("000") + ".wav";
                 File.Copy(recFile, workFile, true);
 
                 // Setting the cell raises CellValueChanged, which marks the set updated.

@@ -542,7 +542,7 @@ namespace ImageFlashProject
 
 			// Every recording first goes to this fixed temporary file, which the next recording
 			// overwrites.
-			string soundName = CCommon.GetWorkDirFullPath() + "\\tmp.wav";
+			string soundName = CCommon.GetWorkDirFullPath() + Path.DirectorySeparatorChar + "tmp.wav";
 			// 600000 ms, i.e. 10 minutes, is the limit when auto stop is off.
 			int maxTime = 600000;
 
@@ -585,7 +585,7 @@ namespace ImageFlashProject
 					   (string)this.dataGridView1["editCardIDColumn", curRow].Value);
 				// A recording is kept in the work folder as the card ID padded to three digits,
 				// e.g. 7 becomes "007.wav"; saving then copies it into the set folder.
-				string sndFile = CCommon.GetWorkDirFullPath() + "\\" + id.ToString("000") + ".wav";
+				string sndFile = CCommon.GetWorkDirFullPath() + Path.DirectorySeparatorChar + id.ToString("000") + ".wav";
 				System.IO.File.Copy(soundName, sndFile, true);
 				this.dataGridView1["editSoundNameColumn", curRow].Value = sndFile;
 				this.dataGridView1["editSoundMarkColumn", curRow].Value = m_soundImage;

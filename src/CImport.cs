@@ -17,7 +17,7 @@ namespace ImageFlashProject
 		public void import()
 		{
 			string searchExt;
-			if (CSetting.Instance.m_cardType == CSetting.CardType.CardTypeImage)
+			if (CSetting.Instance.m_cardType == CARD_TYPE.IMAGE)
 			{
 				searchExt = CCommon.GetImageCardSetZipExtention();
 			}
@@ -41,7 +41,7 @@ namespace ImageFlashProject
 				{
 					try {
 						ZipFile encryptZip =
-							ZipFile.Read(dialog.FileName, System.Text.Encoding.GetEncoding("shift-jis"));
+							ZipFile.Read(dialog.FileName, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("shift-jis") });
 
 						CPasswordForm form = new CPasswordForm();
 						form.ShowDialog();
@@ -55,7 +55,7 @@ namespace ImageFlashProject
 
 						encryptZip.Dispose();
 
-						strZipFileName = CCommon.GetWorkDirFullPath() + "\\" +
+						strZipFileName = CCommon.GetWorkDirFullPath() + Path.DirectorySeparatorChar +
 							Path.GetFileNameWithoutExtension(dialog.FileName);
 					}
 					catch (Exception)
@@ -72,8 +72,8 @@ namespace ImageFlashProject
 
 				try {
 					ZipFile zip =
-						ZipFile.Read(strZipFileName, System.Text.Encoding.GetEncoding("shift-jis"));
-					string entryName = zip.EntryFileNames[0].ToString();
+						ZipFile.Read(strZipFileName, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("shift-jis") });
+					string entryName = zip[0].FileName;
 					if (entryName[entryName.Length - 1] != '/')
 					{
                         string error = Properties.Resources.StrImportFileError;

@@ -236,6 +236,7 @@ namespace ImageFlashProject
             // 
             this.ヘルプToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
             this.helpHelpMenuItem,
+            this.helpLicenseMenuItem,
             this.helpVersionMenuItem});
             this.ヘルプToolStripMenuItem.Name = "ヘルプToolStripMenuItem";
             this.ヘルプToolStripMenuItem.Size = new System.Drawing.Size(62, 20);

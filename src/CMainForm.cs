@@ -572,7 +572,7 @@ namespace ImageFlashProject
         {
             // In ICON mode at most the selected row stays ticked. Every other row is cleared after
             // a click in the check column.
-            if (CCommon.m_operation == OPERATION.ICON)
+            if (CCommon.m_operation == OPERATION_TYPE.ICON)
             {
                 if (e.ColumnIndex == 0)
                 {
