@@ -91,7 +91,9 @@ namespace ImageFlashProject.Tests
 
         public static string Csv(string name)
         {
-            return File.ReadAllText(CCommon.GetCardSetFileFullPath(name), Encoding.GetEncoding("Shift_JIS"));
+            // Line ends and path separators as this machine writes them, compared as "\n" and "/".
+            return File.ReadAllText(CCommon.GetCardSetFileFullPath(name), Encoding.GetEncoding("Shift_JIS"))
+                .Replace("\r\n", "\n").Replace(Path.DirectorySeparatorChar, '/');
         }
     }
 }

@@ -28,12 +28,13 @@ namespace ImageFlashProject.Tests
                 seen.Add(f);
             }
             Messages.Clear();
+            Exception failure = null;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in new ArrayList(Application.OpenForms))
                 {
-                    if (seen.Contains(f) || !f.Visible || f is CProgress)
+                    if (seen.Contains(f) || !f.Visible || !f.IsHandleCreated || f is CProgress || f is CHtmlToImage)
                     {
                         continue;
                     }
@@ -44,7 +45,16 @@ namespace ImageFlashProject.Tests
                         Messages.Add((string)text.GetValue(f));
                     }
                     Action<Form> answer = queue.Count > 0 ? queue.Dequeue() : (Action<Form>)(g => g.Close());
-                    f.BeginInvoke(new MethodInvoker(() => answer(f)));
+                    f.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        try { answer(f); }
+                        catch (Exception ex)
+                        {
+                            // Kept for the test, and the form is closed so that nothing waits on it.
+                            if (failure == null) failure = ex;
+                            if (!f.IsDisposed) f.Close();
+                        }
+                    }));
                     break;
                 }
             };
@@ -58,6 +68,7 @@ namespace ImageFlashProject.Tests
                 timer.Stop();
                 timer.Dispose();
             }
+            if (failure != null) throw new Exception("a form's answer failed; messages: " + string.Join(" | ", Messages), failure);
             Assert.True(queue.Count == 0, "forms expected but not opened: " + queue.Count);
         }
 
@@ -76,11 +87,13 @@ namespace ImageFlashProject.Tests
                 Button open = null;
                 foreach (Control c in f.Controls)
                 {
-                    if (c is ComboBox && name == null) name = (ComboBox)c;
+                    if (c.GetType() == typeof(ComboBox) && (name == null || c.Top < name.Top)) name = (ComboBox)c;
                     if (c is Button && c.Text == "Open") open = (Button)c;
                 }
-                Directory.SetCurrentDirectory(Path.GetDirectoryName(paths[0]));
-                name.Text = paths.Length == 1 ? paths[0] : "\"" + string.Join("\" \"", Array.ConvertAll(paths, Path.GetFileName)) + "\"";
+                // The folder first, then the names in it, as a user types them.
+                name.Text = Path.GetDirectoryName(paths[0]);
+                open.PerformClick();
+                name.Text = paths.Length == 1 ? Path.GetFileName(paths[0]) : "\"" + string.Join("\" \"", Array.ConvertAll(paths, Path.GetFileName)) + "\"";
                 open.PerformClick();
             };
         }
