@@ -541,10 +541,11 @@ namespace ImageFlashProject
         {
             // カード表示停止
             m_common.Stop();
-            // 表示中だった画像は解放
+            // 表示中だった画像は解放 (解放した画像をこの後の再描画で使わないよう、参照も外す)
             if (m_crntBmp != null)
             {
                 m_crntBmp.Dispose();
+                m_crntBmp = null;
             }
         }
 

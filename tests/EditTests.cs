@@ -45,6 +45,11 @@ namespace ImageFlashProject.Tests
             Data.Reset(CARD_TYPE.IMAGE);
             string big = Data.Png(Data.Temp("big.png"), 2048, 1024);
             string small = Data.Png(Data.Temp("small.png"), 320, 240);
+            // A page card: Mono's browser has no engine, so its picture is blank, but the page is
+            // copied with its folder.
+            string page = Data.Temp("page.htm");
+            File.WriteAllText(page, "<img src=\"page.files/a.png\">");
+            Data.Png(Path.Combine(Directory.CreateDirectory(Data.Temp("page.files")).FullName, "a.png"), 10, 10);
 
             FromManager("newButton", Ui.Then(f =>
             {
@@ -54,24 +59,27 @@ namespace ImageFlashProject.Tests
                 grid["editTextColumn", 1].Value = "小さい";
                 Ui.Get<TextBox>(f, "setNameTextBox").Text = "写真";
                 Ui.Click(f, "saveButton");
-            }), Ui.OpenFiles(big, small), Ok);
+            }), Ui.OpenFiles(big, small, page), Ok);
 
             string dir = CCommon.GetDataDirFullPath("写真");
-            Assert.Equal("1,Picture/1.png,大きい,,1\n2,Picture/2.png,小さい,,1\n", Data.Csv("写真"));
+            Assert.Equal("1,Picture/1.png,大きい,,1\n2,Picture/2.png,小さい,,1\n3,Picture/3.htm,,,1\n", Data.Csv("写真"));
             using (var b = new Bitmap(Path.Combine(dir, "Picture", "1.png"))) Assert.Equal(new Size(1024, 512), b.Size);
             using (var b = new Bitmap(Path.Combine(dir, "Picture", "2.png"))) Assert.Equal(new Size(320, 240), b.Size);
             Assert.True(File.Exists(Path.Combine(dir, "Picture", "1_s.jpg")));
             Assert.True(File.Exists(Path.Combine(dir, "Picture", "2_s.jpg")));
+            Assert.Equal("<img src=\"3.files/a.png\">", File.ReadAllText(Path.Combine(dir, "Picture", "3.htm")).TrimEnd());
+            Assert.True(File.Exists(Path.Combine(dir, "Picture", "3.files", "a.png")));
+            Assert.True(File.Exists(Path.Combine(dir, "Picture", "3_s.jpg")));
 
             // The set loads again in the editor and is saved under a new name: its folder moves.
             FromManager("editButton", Ui.Then(f =>
             {
-                Assert.Equal(2, Ui.Get<DataGridView>(f, "dataGridView1").Rows.Count);
+                Assert.Equal(3, Ui.Get<DataGridView>(f, "dataGridView1").Rows.Count);
                 Ui.Get<TextBox>(f, "setNameTextBox").Text = "画像";
                 Ui.Click(f, "saveButton");
             }), Ok);
             Assert.False(Directory.Exists(dir));
-            Assert.Equal("1,Picture/1.png,大きい,,1\n2,Picture/2.png,小さい,,1\n", Data.Csv("画像"));
+            Assert.Equal("1,Picture/1.png,大きい,,1\n2,Picture/2.png,小さい,,1\n3,Picture/3.htm,,,1\n", Data.Csv("画像"));
             Assert.False(File.Exists(CCommon.GetCardSetFileFullPath("画像").Replace("画像.csv", "写真.csv")));
         }
 

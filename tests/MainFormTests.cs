@@ -89,6 +89,7 @@ namespace ImageFlashProject.Tests
             Data.Reset(CARD_TYPE.IMAGE, keepData: true);
             Data.ImageSet("i1", "x");
             Data.ImageSet("i2", "y");
+            CSetting.Instance.m_imageCardSets = new List<string> { "i1", "i2" };
             CSetting.Instance.m_checkedImageCardSets = new List<string> { "i2" };
             using (var main = new CMainForm())
             {
@@ -107,6 +108,39 @@ namespace ImageFlashProject.Tests
                 Assert.Equal(new List<bool> { false, true }, Ticks(main));
                 main.Close();
             }
+        }
+
+        [Fact]
+        public void Ticks_HeaderTogglesAll_IconKeepsOne_NoneTickedOpensNoViewer()
+        {
+            Data.Reset(CARD_TYPE.IMAGE);
+            Data.ImageSet("a", "x");
+            Data.ImageSet("b", "y");
+            Data.ImageSet("c", "z");
+            CSetting.Instance.m_imageCardSets = new List<string> { "a", "b", "c" };
+            using (var main = new CMainForm())
+            {
+                main.Show();
+                var grid = Ui.Get<DataGridView>(main, "dataGridView1");
+                var header = new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Ui.Call(main, "dataGridView1_ColumnHeaderMouseClick", grid, header);
+                Assert.Equal(new List<bool> { true, true, true }, Ticks(main));
+                Ui.Call(main, "dataGridView1_ColumnHeaderMouseClick", grid, header);
+                Assert.Equal(new List<bool> { false, false, false }, Ticks(main));
+
+                // Nothing ticked: a warning, and no viewer opens.
+                Ui.Run(() => Ui.Click(main, "viewCardSetAutoButton"), Ui.Answer(DialogResult.OK));
+                Assert.Equal(new[] { Properties.Resources.StrUnselectedCardSet }, Ui.Messages.ToArray());
+
+                // ICON: a tick in the check column leaves only the selected row ticked.
+                CCommon.m_operation = OPERATION_TYPE.ICON;
+                Ui.Call(main, "dataGridView1_ColumnHeaderMouseClick", grid, header);
+                grid.CurrentCell = grid[1, 1];
+                Ui.Call(main, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(0, 1));
+                Assert.Equal(new List<bool> { false, true, false }, Ticks(main));
+                main.Close();
+            }
+            Assert.Equal(new List<string> { "b" }, CSetting.Instance.m_checkedImageCardSets);
         }
     }
 }
