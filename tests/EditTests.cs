@@ -143,5 +143,46 @@ namespace ImageFlashProject.Tests
                 main.Close();
             }
         }
+
+        [Fact]
+        public void SoundMark_DoubleClickPlaysUntilTheBoxCloses_RecordingErrorIsShown()
+        {
+            Data.Reset(CARD_TYPE.TEXT);
+            Data.TextSet("音", "いぬ,dog,Sound/1.wav,1");
+            Data.Wav(CCommon.GetSoundDataFileFullPath("音", "1.wav"), 2000);
+            object player = null;
+            using (var main = new CMainForm())
+            {
+                main.Show();
+                Ui.Run(() => new CEditTextForm(main, "音").ShowDialog(), Ui.Then(f =>
+                {
+                    var grid = Ui.Get<DataGridView>(f, "dataGridView1");
+                    grid.CurrentCell = grid["editSoundMarkColumn", 0];
+                    Ui.Call(f, "dataGridView1_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0));
+
+                    // The device is already taken: the recording box says so and closes, and
+                    // the editor keeps the card as it was.
+                    CSound.Record();
+                    try
+                    {
+                        Select(f, 0);
+                        Ui.Click(f, "recordButton");
+                    }
+                    catch (FileNotFoundException)
+                    {
+                        // Nothing was recorded, so the editor's playback of the new file fails.
+                    }
+                    finally
+                    {
+                        CSound.StopRecord();
+                        CSound.Save(Data.Temp("other.wav"));
+                    }
+                }), Ui.Then(play => player = Ui.Get<object>(typeof(CSound), "m_player")), Ok);
+                main.Close();
+            }
+            Assert.NotNull(player);
+            Assert.Null(Ui.Get<object>(typeof(CSound), "m_player"));
+            Assert.StartsWith(Properties.Resources.StrSoundDeviceError, Ui.Messages[0]);
+        }
     }
 }

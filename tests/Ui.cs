@@ -108,14 +108,16 @@ namespace ImageFlashProject.Tests
             };
         }
 
+        /// <summary>A field of a form (or, given a Type, a static field of that class).</summary>
         public static T Get<T>(object owner, string field)
         {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            Type type = owner as Type ?? owner.GetType();
+            for (Type t = type; t != null; t = t.BaseType)
             {
                 FieldInfo fi = t.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-                if (fi != null) return (T)fi.GetValue(owner);
+                if (fi != null) return (T)fi.GetValue(owner is Type ? null : owner);
             }
-            throw new MissingFieldException(owner.GetType().Name, field);
+            throw new MissingFieldException(type.Name, field);
         }
 
         public static void Click(object owner, string field)
