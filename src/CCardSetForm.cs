@@ -87,12 +87,8 @@ namespace ImageFlashProject
             コンストラクタ
          -----------------------------------------------------*/
         public CCardSetForm(String cardSetName, Form parent)
+            : this(cardSetName)
         {
-            InitializeComponent();
-            this.Text = "カード一覧 - " + cardSetName;
-            m_cardSet = new CCardSet();
-            m_cardSet.ReadCardSet(cardSetName);
-
             // 画像とテキストの列
             DataGridViewImageColumn imageColumn = new DataGridViewImageColumn();
             imageColumn.HeaderText = "画像";
@@ -132,7 +128,7 @@ namespace ImageFlashProject
         }
 
         /*-----------------------------------------------------
-            文字カード用コンストラクタ (列は呼び出し側で作る)
+            共通のコンストラクタ (カードの列は呼び出し側で作る)
          -----------------------------------------------------*/
         protected CCardSetForm(String cardSetName)
         {
