@@ -77,33 +77,30 @@ namespace ImageFlashProject.Tests
             return set;
         }
 
+        static string Divided(bool text, CSetting.ViewItemOrder order)
+        {
+            var set = TwoCards();
+            if (text)
+            {
+                CSetting.Instance.m_textViewOrder = order;
+                set.DivideTextCard();
+            }
+            else
+            {
+                CSetting.Instance.m_viewOrder = order;
+                set.DivideImageCard();
+            }
+            return Texts(set);
+        }
+
         [Fact]
         public void Divide_EachOrderGivesTwoStepsPerCard()
         {
-            CSetting.Instance.m_viewOrder = CSetting.ViewItemOrder.SAME_TIME;
-            var same = TwoCards();
-            same.DivideImageCard();
-            Assert.Equal("1:q1/a1/s1/1 2:q2/a2/-/0", Texts(same));
-
-            CSetting.Instance.m_viewOrder = CSetting.ViewItemOrder.ITEM1_FIRST;
-            var image1 = TwoCards();
-            image1.DivideImageCard();
-            Assert.Equal("1:q1/-/-/1 1:q1/a1/s1/1 2:q2/-/-/0 2:q2/a2/-/0", Texts(image1));
-
-            CSetting.Instance.m_viewOrder = CSetting.ViewItemOrder.ITEM2_FIRST;
-            var image2 = TwoCards();
-            image2.DivideImageCard();
-            Assert.Equal("1:-/a1/s1/1 1:q1/a1/-/1 2:-/a2/-/0 2:q2/a2/-/0", Texts(image2));
-
-            CSetting.Instance.m_textViewOrder = CSetting.ViewItemOrder.ITEM1_FIRST;
-            var text1 = TwoCards();
-            text1.DivideTextCard();
-            Assert.Equal("1:q1/-/s1/1 1:q1/a1/-/1 2:q2/-/-/0 2:q2/a2/-/0", Texts(text1));
-
-            CSetting.Instance.m_textViewOrder = CSetting.ViewItemOrder.ITEM2_FIRST;
-            var text2 = TwoCards();
-            text2.DivideTextCard();
-            Assert.Equal("1:a1/-/-/1 1:a1/q1/s1/1 2:a2/-/-/0 2:a2/q2/-/0", Texts(text2));
+            Assert.Equal("1:q1/a1/s1/1 2:q2/a2/-/0", Divided(false, CSetting.ViewItemOrder.SAME_TIME));
+            Assert.Equal("1:q1/-/-/1 1:q1/a1/s1/1 2:q2/-/-/0 2:q2/a2/-/0", Divided(false, CSetting.ViewItemOrder.ITEM1_FIRST));
+            Assert.Equal("1:-/a1/s1/1 1:q1/a1/-/1 2:-/a2/-/0 2:q2/a2/-/0", Divided(false, CSetting.ViewItemOrder.ITEM2_FIRST));
+            Assert.Equal("1:q1/-/s1/1 1:q1/a1/-/1 2:q2/-/-/0 2:q2/a2/-/0", Divided(true, CSetting.ViewItemOrder.ITEM1_FIRST));
+            Assert.Equal("1:a1/-/-/1 1:a1/q1/s1/1 2:a2/-/-/0 2:a2/q2/-/0", Divided(true, CSetting.ViewItemOrder.ITEM2_FIRST));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,6 +10,7 @@ namespace ImageFlashProject.Tests
     {
         static void Register(CMainForm main, params string[] codes)
         {
+            Assert.Contains(Ui.Get<ToolStripMenuItem>(main, "helpLicenseMenuItem"), Ui.Get<ToolStripMenuItem>(main, "ヘルプToolStripMenuItem").DropDownItems.Cast<ToolStripItem>());
             var answers = new System.Collections.Generic.List<Action<Form>>();
             answers.Add(Ui.Then(f =>
             {

@@ -212,6 +212,8 @@ namespace ImageFlashProject.Tests
                         return shown.Contains("いぬ") && shown.Contains("とり");
                     });
                     Ui.Click(v, "stopButton");
+                    // A repaint after 停止 must not meet the freed picture.
+                    Count(Ui.Get<PictureBox>(v, "pictureBox1"), v, "PictureBox1_Paint", Color.SteelBlue);
                 });
                 main.Close();
             }
