@@ -41,7 +41,7 @@ namespace ImageFlashProject
 			else
 			{
                 string dir = CCommon.GetDataDirFullPath(cardSetName);
-				strReturn = dir + Path.DirectorySeparatorChar + m_item1;
+				strReturn = dir + Path.DirectorySeparatorChar + m_item1.Replace('\\', Path.DirectorySeparatorChar);
 			}
 			return strReturn;
         }
@@ -75,7 +75,7 @@ namespace ImageFlashProject
 			else
 			{
                 string dir = CCommon.GetDataDirFullPath(cardSetName);
-				strReturn = dir + Path.DirectorySeparatorChar + m_sound;
+				strReturn = dir + Path.DirectorySeparatorChar + m_sound.Replace('\\', Path.DirectorySeparatorChar);
 			}
 			return strReturn;
         }

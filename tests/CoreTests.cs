@@ -59,12 +59,14 @@ namespace ImageFlashProject.Tests
         {
             Data.Reset(CARD_TYPE.IMAGE);
             Data.ImageSet("絵", "a");
-            File.AppendAllText(CCommon.GetCardSetFileFullPath("絵"), "2,Picture" + Path.DirectorySeparatorChar + "1.png\n3,Picture" + Path.DirectorySeparatorChar + "1.png,c,,no\n");
+            Data.Wav(CCommon.GetSoundDataFileFullPath("絵", "1.wav"), 10);
+            // Row 4 as the program writes it on Windows: its paths are found on every system.
+            File.AppendAllText(CCommon.GetCardSetFileFullPath("絵"), "2,Picture" + Path.DirectorySeparatorChar + "1.png\n3,Picture" + Path.DirectorySeparatorChar + "1.png,c,,no\n4,Picture\\1.png,w,Sound\\1.wav,1\n");
             var set = new CCardSet();
             set.ReadCardSet("絵");
-            Assert.Equal("1:Picture/1.png/a/-/1 2:Picture/1.png/-/-/1 3:Picture/1.png/c/-/1", Texts(set).Replace(Path.DirectorySeparatorChar, '/'));
+            Assert.Equal("1:Picture/1.png/a/-/1 2:Picture/1.png/-/-/1 3:Picture/1.png/c/-/1 4:Picture/1.png/w/Sound/1.wav/1", Texts(set).Replace(Path.DirectorySeparatorChar, '/').Replace('\\', '/'));
 
-            File.AppendAllText(CCommon.GetCardSetFileFullPath("絵"), "4,Picture" + Path.DirectorySeparatorChar + "9.png\n");
+            File.AppendAllText(CCommon.GetCardSetFileFullPath("絵"), "5,Picture" + Path.DirectorySeparatorChar + "9.png\n");
             var ex = Assert.Throws<Exception>(() => new CCardSet().ReadCardSet("絵"));
             Assert.Equal(string.Format(Properties.Resources.StrPictureFileNotFound, "Picture" + Path.DirectorySeparatorChar + "9.png"), ex.Message);
         }
