@@ -90,12 +90,25 @@ namespace ImageFlashProject.Tests
                     if (c.GetType() == typeof(ComboBox) && (name == null || c.Top < name.Top)) name = (ComboBox)c;
                     if (c is Button && c.Text == "Open") open = (Button)c;
                 }
-                // The folder first, then the names in it, as a user types them.
+                // The folder first, then the names in it, as a user types them. Mono's dialog makes
+                // thumbnails of the pictures it lists on a thread that waits for this one, and acting
+                // on the dialog meanwhile deadlocks: it settles before each action.
+                Settle(2000);
                 name.Text = Path.GetDirectoryName(paths[0]);
                 open.PerformClick();
+                Settle(1000);
                 name.Text = paths.Length == 1 ? Path.GetFileName(paths[0]) : "\"" + string.Join("\" \"", Array.ConvertAll(paths, Path.GetFileName)) + "\"";
                 open.PerformClick();
             };
+        }
+
+        /// <summary>Pumps the messages for the given milliseconds.</summary>
+        static void Settle(int ms)
+        {
+            for (var watch = System.Diagnostics.Stopwatch.StartNew(); watch.ElapsedMilliseconds < ms; System.Threading.Thread.Sleep(10))
+            {
+                Application.DoEvents();
+            }
         }
 
         /// <summary>Runs some steps on the form that opened, then closes it.</summary>
