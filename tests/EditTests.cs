@@ -80,7 +80,8 @@ namespace ImageFlashProject.Tests
                 Ui.Click(f, "saveButton");
             }), Ok);
             Assert.False(Directory.Exists(dir));
-            // The progress boxes and the page window, closed while the modal editor ran, are gone too.
+            // The progress boxes and the page window, closed while the modal editor ran, are gone too
+            // (under a window manager Mono used to leave them on the screen).
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => (f is CProgress || f is CHtmlToImage) && f.Visible);
             Assert.Equal("1,Picture/1.png,大きい,,1\n2,Picture/2.png,小さい,,1\n3,Picture/3.htm,,,1\n", Data.Csv("画像"));
             Assert.False(File.Exists(CCommon.GetCardSetFileFullPath("画像").Replace("画像.csv", "写真.csv")));
