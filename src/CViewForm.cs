@@ -349,6 +349,9 @@ namespace ImageFlashProject
          -----------------------------------------------------*/
         public void windowSize_Maximized(CSetting.ViewSizeType type)
         {
+            //最大化されない環境でも画面全体を覆う
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.AllScreens[0].Bounds;
             //ウィンドウサイズを最大化する
             WindowState = FormWindowState.Maximized;
             // An empty caption leaves the maximized window without title text.

@@ -238,6 +238,9 @@ namespace ImageFlashProject
          -----------------------------------------------------*/
         public void windowSize_Maximized()
         {
+            //最大化されない環境でも画面全体を覆う
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.AllScreens[0].Bounds;
             //ウィンドウサイズを最大化する
             WindowState = FormWindowState.Maximized;
             Text = "";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -23,6 +24,11 @@ namespace ImageFlashProject.Tests
                 main.Show();
                 Ui.Run(() => Ui.Click(main, "checkCardSetButton"), Ui.Then(f =>
                 {
+                    // Wholly on the screen, and centred on it: a window manager that centres it on the main
+                    // window instead may put it above the screen, which Mono's Bounds do not show.
+                    Rectangle screen = Screen.PrimaryScreen.Bounds;
+                    Assert.True(screen.Contains(f.Bounds));
+                    Assert.InRange(f.Left + f.Width / 2 - screen.Width / 2, -1, 1);
                     var grid = Ui.Get<DataGridView>(f, "dataGridView1");
                     Assert.Equal(3, grid.Rows.Count);
                     Assert.NotNull(grid["imageColumn", 0].Value);

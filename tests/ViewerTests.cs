@@ -59,6 +59,12 @@ namespace ImageFlashProject.Tests
             }
         }
 
+        /// <summary>Whether the 停止 button and the lower box lie inside the viewer's window.</summary>
+        static bool Fits(Form v)
+        {
+            return v.ClientRectangle.Contains(Ui.Get<Control>(v, "stopButton").Bounds) && v.ClientRectangle.Contains(Ui.Get<Control>(v, "pictureBox2").Bounds);
+        }
+
         [Fact]
         public void TextViewer_ManualStepsWrapAndDrawWithTheTextSettings()
         {
@@ -73,6 +79,7 @@ namespace ImageFlashProject.Tests
                 Ui.Run(() => Ui.Click(main, "viewManualMenuItem"), Ui.Then(v =>
                 {
                     Assert.Equal(Color.FromArgb(CSetting.Instance.m_textBackColor).ToArgb(), v.BackColor.ToArgb());
+                    Assert.True(Fits(v));
                     Action look = () => shown.Add(Ui.Get<string>(v, "m_crntText1") + "/" + Ui.Get<string>(v, "m_crntText2"));
                     look();
                     Ui.Call(v, "ProcessDialogKey", Keys.Left);
@@ -177,6 +184,7 @@ namespace ImageFlashProject.Tests
                 main.Show();
                 Ui.Run(() => Ui.Click(main, "viewManualMenuItem"), Ui.Then(v =>
                 {
+                    Assert.True(Fits(v));
                     Action look = () => shown.Add(Ui.Get<Bitmap>(v, "m_crntBmp").Width + "/" + Ui.Get<string>(v, "m_crntText"));
                     look();
                     Ui.Call(v, "ProcessDialogKey", Keys.Left);
