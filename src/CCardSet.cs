@@ -244,11 +244,11 @@ namespace ImageFlashProject
                     // The same builder is reused for each line, so it is emptied first.
                     sb.Remove(0, sb.Length);
                     sb.Append(card.GetCardID());
-                    sb.Append(",").Append(card.GetItem1());
-                    sb.Append(",").Append(card.GetItem2());
+                    sb.Append(",").Append(ToCsvField(card.GetItem1()));
+                    sb.Append(",").Append(ToCsvField(card.GetItem2()));
                     // A null item or sound appends nothing, so it is written as an empty field.
                     // The reader then loads an empty sound back as null.
-                    sb.Append(",").Append(card.GetSound());
+                    sb.Append(",").Append(ToCsvField(card.GetSound()));
                     // The flag is always written as 0 or 1, which the reader parses back to the
                     // same state.
                     if (card.GetEnabled())
@@ -264,6 +264,17 @@ namespace ImageFlashProject
             }
         }
 
+        // A field holding a comma, a double quote or a line break is written in double quotes,
+        // with each double quote doubled, so the reader gets the same text back.
+        private static string ToCsvField(string text)
+        {
+            if (text == null || text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return text;
+            }
+            return "\"" + text.Replace("\"", "\"\"") + "\"";
+        }
+
         public void Add(int cardID, string text1, string sound, string text2, bool enabled)
         {
             CCard card = new CCard();
@@ -273,6 +284,8 @@ namespace ImageFlashProject
             card.SetItem2(text2);
             card.SetEnabled(enabled);
             m_cards.Add(card);
+            // The ID is taken, so GetNewCardID will not hand it out again after a save.
+            m_cardIDUsed[cardID] = true;
         }
 
         public void DivideImageCard()

@@ -404,6 +404,7 @@ namespace ImageFlashProject
                 // 縮小する
                 Bitmap bmpDst = ZoomImage(bmpSrc, dstWidth, dstHeight);
                 bmpDst.Save(dstName);
+                bmpDst.Dispose();
             }
             else
             {

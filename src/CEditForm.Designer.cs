@@ -17,6 +17,11 @@ namespace ImageFlashProject
             {
                 components.Dispose();
             }
+            // 音符画像を解放
+            if (disposing && (m_soundImage != null))
+            {
+                m_soundImage.Dispose();
+            }
             base.Dispose(disposing);
         }
 

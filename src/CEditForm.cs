@@ -255,13 +255,14 @@ namespace ImageFlashProject
                     if ( m_cardSetName != null && Path.GetDirectoryName(f) == CCommon.GetImageDataDirFullPath(m_cardSetName) )
                     {
                         // The warning for files taken from the set's own image folder is shown
-                        // once per batch.
+                        // once per batch, and none of those files is added.
                         if ( first == false )
                         {
                             String msg = ImageFlashProject.Properties.Resources.StrCannotAddPicture;
                             CMessage.Warning(msg);
                             first = true;
                         }
+                        continue;
                     }
 
                     // 最大値を超えた場合はここで終了する。
@@ -392,6 +393,8 @@ namespace ImageFlashProject
                     File.Delete(pathFD);
                 }
             }
+            // 削除済みのファイルは次の保存で再び削除しない
+            m_delCards.Clear();
 
             // ディレクトリ作成
             pathFD = CCommon.GetImageDataDirFullPath(pathName);
@@ -585,9 +588,12 @@ namespace ImageFlashProject
                     autoStopBox.Focus();
                     return;
                 }
-                // The box accepts only digits and at most 3 characters, so the value is 0 to 999
-                // seconds. For example, "5" gives 5000 ms, and 0 is rejected below.
-                autoStopTime = (Convert.ToInt32(autoStopBox.Text) * 1000);
+                // The box takes at most 3 characters, so the value is at most 999 seconds. For
+                // example, "5" gives 5000 ms. 0, or pasted text that is not a number, is rejected
+                // below.
+                int autoStopSec;
+                int.TryParse(autoStopBox.Text, out autoStopSec);
+                autoStopTime = (autoStopSec * 1000);
                 if (autoStopTime <= 0 || autoStopTime > 999 * 1000)
                 {
                     // 警告

@@ -428,6 +428,8 @@ namespace ImageFlashProject
 					System.IO.File.Delete(path);
 				}
 			}
+			// 削除済みの音声は次の保存で再び削除しない
+			this.m_delCards.Clear();
 
 			// 音声フォルダ作成(存在しない場合のみ)
 			xmlPath = CCommon.GetSoundDataDirFullPath(setName);
@@ -556,9 +558,11 @@ namespace ImageFlashProject
 					return;
 				}
 
-				// Seconds become milliseconds, e.g. "5" gives 5000; with at most 3 digits, "0" or
-				// "000" is the only input outside 1 to 999 seconds.
-				maxTime = System.Convert.ToInt32(this.autoStopBox.Text) * 1000;
+				// Seconds become milliseconds, e.g. "5" gives 5000; with at most 3 characters,
+				// "0", "000" or pasted text that is not a number is outside 1 to 999 seconds.
+				int autoStopSec;
+				int.TryParse(this.autoStopBox.Text, out autoStopSec);
+				maxTime = autoStopSec * 1000;
 				if (maxTime <= 0 || maxTime > 999000) {
 					//  録音時間は1～999秒の間にする必要があります
 					string fmt = Properties.Resources.StrRangeError;
@@ -875,6 +879,10 @@ namespace ImageFlashProject
 			if (disposing) {
 				if (components != null) {
 					components.Dispose();
+				}
+				// 音声アイコンを解放
+				if (m_soundImage != null) {
+					m_soundImage.Dispose();
 				}
 			}
 			base.Dispose(disposing);

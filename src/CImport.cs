@@ -39,14 +39,17 @@ namespace ImageFlashProject
 				string strZipFileName = null;
 				if (dialog.FileName.EndsWith(searchExt + ".pw"))
 				{
+					// The archive is closed on every way out, so its file is not left open.
+					ZipFile encryptZip = null;
 					try {
-						ZipFile encryptZip =
+						encryptZip =
 							ZipFile.Read(dialog.FileName, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("shift-jis") });
 
 						CPasswordForm form = new CPasswordForm();
 						form.ShowDialog();
 						if (form.GetPassword() == "")
 						{
+							encryptZip.Dispose();
 							return;
 						}
 
@@ -60,6 +63,10 @@ namespace ImageFlashProject
 					}
 					catch (Exception)
 					{
+						if (encryptZip != null)
+						{
+							encryptZip.Dispose();
+						}
                         string error = Properties.Resources.StrIllegalPassword;
 						CMessage.Error(error);
 						return;
@@ -70,8 +77,9 @@ namespace ImageFlashProject
 					strZipFileName = dialog.FileName;
 				}
 
+				ZipFile zip = null;
 				try {
-					ZipFile zip =
+					zip =
 						ZipFile.Read(strZipFileName, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding("shift-jis") });
 					string entryName = zip[0].FileName;
 					if (entryName[entryName.Length - 1] != '/')
@@ -90,6 +98,10 @@ namespace ImageFlashProject
 				}
 				catch (Exception)
 				{
+					if (zip != null)
+					{
+						zip.Dispose();
+					}
 					string error = Properties.Resources.StrImportFileError;
 					CMessage.Error(error);
 				}

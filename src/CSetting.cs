@@ -161,7 +161,7 @@ namespace ImageFlashProject {
             FileStream fs = null;
             try {
                 XmlSerializer s = new XmlSerializer( typeof( CSetting ) );
-                fs = new FileStream( xmlFileName, FileMode.Open );
+                fs = new FileStream( xmlFileName, FileMode.Open, FileAccess.Read );
                 Object ret = s.Deserialize( fs );
                 m_cardType = ( ( CSetting )ret ).m_cardType;
                 m_imageCardSets = ( ( CSetting )ret ).m_imageCardSets;

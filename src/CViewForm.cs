@@ -29,6 +29,7 @@ namespace ImageFlashProject
         private Bitmap m_crntBmp;               // 表示中の画像
         private String m_crntText;              // 表示中のテキスト
         private String m_crntSound;             // 再生中の音ファイル
+        private readonly object m_bmpLock = new object();   // 表示中の画像の排他用
         /*-----------------------------------------------------
             Dispose
          -----------------------------------------------------*/
@@ -298,8 +299,9 @@ namespace ImageFlashProject
             WindowState = FormWindowState.Normal;
             Text = "表示";
 
-            int w = Bounds.Width;
-            int h = Bounds.Height;
+            // Buttons are placed inside the client area, below the title bar.
+            int w = ClientSize.Width;
+            int h = ClientSize.Height;
 
             // 画像枠のサイズ
             Size size = new Size();
@@ -324,9 +326,13 @@ namespace ImageFlashProject
             location.Y = 492;
             pictureBox2.Location = location;
 
+            // The web browser takes the image box's size and place, as in the maximized layout.
+            webBrowser.Size = pictureBox1.Size;
+            webBrowser.Location = pictureBox1.Location;
+
             // ボタン
             int left;
-            // Buttons are placed right to left from the outer bounds with 10-pixel gaps: stop at
+            // Buttons are placed right to left from the client edges with 10-pixel gaps: stop at
             // w-135, next at w-220, prev at w-305, and all at h-40.
             left = stopButton.Size.Width + 10;
             location.X = w - left;
@@ -397,7 +403,7 @@ namespace ImageFlashProject
             }
             pictureBox1.Size = size;
             // The web browser takes the same size and place as the image box, so pages fill the
-            // same area. In the normal layout it keeps its designer position.
+            // same area.
             webBrowser.Size = size;
 
             // テキスト枠のサイズ
@@ -459,9 +465,11 @@ namespace ImageFlashProject
          -----------------------------------------------------*/
         public void PictureBox1_Paint(Object sender, PaintEventArgs e)
         {
-            if (m_crntBmp != null)
+            // ViewCard replaces the image on the slide-show thread, so the check and the drawing
+            // are done under the same lock as its disposal.
+            lock (m_bmpLock)
             {
-                lock (m_crntBmp)
+                if (m_crntBmp != null)
                 {
                     // 画像の大きさを調整
                     float scaleWidth = (float)pictureBox1.Width / m_crntBmp.Width;
@@ -533,6 +541,9 @@ namespace ImageFlashProject
                 Brush brush = new SolidBrush(Color.FromArgb(CSetting.Instance.m_viewTextColor));
                 Rectangle rectangle = new Rectangle(new Point(0, 0), pictureBox2.Size);
                 e.Graphics.DrawString(m_crntText, font, brush, rectangle, format);
+                font.Dispose();
+                format.Dispose();
+                brush.Dispose();
             }
         }
         #endregion
@@ -610,9 +621,9 @@ namespace ImageFlashProject
             if (m_crntBmp != null)
             {
                 released = false;
-                // The lock on the bitmap pairs with the one in PictureBox1_Paint, so it is not
-                // disposed while being drawn.
-                lock (m_crntBmp)
+                // The lock pairs with the one in PictureBox1_Paint, so the bitmap is not disposed
+                // while being drawn.
+                lock (m_bmpLock)
                 {
                     m_crntBmp.Dispose();
                     m_crntBmp = null;

@@ -44,7 +44,7 @@ namespace ImageFlashProject {
         private int m_interval;
         private bool m_random;
         private Thread m_autoViewThread;
-        private bool m_stopFlag;
+        private volatile bool m_stopFlag;
 
         /// <summary>
         /// Manual mode: prev/next buttons are shown and the order is forced to SAME_TIME; interval,
@@ -226,9 +226,11 @@ namespace ImageFlashProject {
 
         /// <summary>
         /// The start callback runs before the thread starts, so its setup is done before the first
-        /// card is shown.
+        /// card is shown. The stop flag is cleared here, before the thread starts, so a Stop that
+        /// comes at once is not lost.
         /// </summary>
         private void startAutoView() {
+            m_stopFlag = false;
             m_autoViewThread = new Thread( autoViewLoop );
             m_funcAutoStartView();
             m_autoViewThread.Start();
@@ -236,13 +238,11 @@ namespace ImageFlashProject {
 
         /// <summary>
         /// Runs on the background thread. funcAutoView is called from this thread, so the callback
-        /// must marshal any UI work itself. m_stopFlag is reset here rather than in the
-        /// constructor, so a Stop that arrives before this line runs can be lost.
+        /// must marshal any UI work itself.
         /// </summary>
         private void autoViewLoop() {
             Stopwatch swatch = new Stopwatch();
             Random rnd;
-            m_stopFlag = false;
             if ( m_random ) {
                 rnd = new Random();
                 // In ITEM1_FIRST and ITEM2_FIRST orders cards are handled in pairs (even index,

@@ -184,11 +184,11 @@ namespace ImageFlashProject
                     e.Cancel = true;
                     return;
                 }
-                // The box holds at most 3 characters, with no leading '.' and at most one '.'. So
-                // values look like "99", "9.9" or "0.1", and the range check below covers both
-                // ends.
-                double interval = Convert.ToDouble(intervalBox.Text);
-                if (interval > 99.0 || interval < 0.1)
+                // The box holds at most 3 characters. Typed values look like "99", "9.9" or "0.1";
+                // a lone "." or pasted text that is not a number is refused with the range
+                // message, like a value outside either end.
+                double interval;
+                if (!double.TryParse(intervalBox.Text, out interval) || interval > 99.0 || interval < 0.1)
                 {
                     errorMessage = ImageFlashProject.Properties.Resources.StrViewIntervalRangeError;
                     CMessage.Warning(string.Format(errorMessage, "0.1", "99.0"));
@@ -220,10 +220,10 @@ namespace ImageFlashProject
                 e.Cancel = true;
                 return;
             }
-            int repeatCount = Convert.ToInt32(repeatBox.Text);
-            // Digits-only input with a 2-character limit keeps the count within 0–99, so zero
-            // (including "00") is the only value outside 1–99.
-            if (repeatCount == 0)
+            // The box takes at most 2 characters, so the count is at most 99. Zero (including
+            // "00"), a pasted negative count or pasted text that is not a number is refused.
+            int repeatCount;
+            if (!int.TryParse(repeatBox.Text, out repeatCount) || repeatCount <= 0)
             {
                 errorMessage = ImageFlashProject.Properties.Resources.StrViewRepeatRangeError;
                 CMessage.Warning(string.Format(errorMessage, "1", "99"));
@@ -306,9 +306,10 @@ namespace ImageFlashProject
         /// </summary>
         private void intervalBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // An empty box also matches (0 == 0). A fully selected box is cleared before the key
-            // is judged, so even a rejected key empties it.
-            if (intervalBox.SelectionLength == intervalBox.Text.Length)
+            // An empty box also matches (0 == 0). A fully selected box is cleared before a typed
+            // character is judged, so a rejected character empties it; a control key such as the
+            // copy shortcut leaves it as it is.
+            if (intervalBox.SelectionLength == intervalBox.Text.Length && !char.IsControl(e.KeyChar))
             {// すでに文字列が選択されていれば一旦削除する
                 intervalBox.Clear();
             }
@@ -335,7 +336,7 @@ namespace ImageFlashProject
         /// </summary>
         private void repeatBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (repeatBox.SelectionLength == repeatBox.Text.Length)
+            if (repeatBox.SelectionLength == repeatBox.Text.Length && !char.IsControl(e.KeyChar))
             {// すでに文字列が選択されていれば一旦削除する
                 repeatBox.Clear();
             }
@@ -443,6 +444,7 @@ namespace ImageFlashProject
                     + fontDialog1.Font.Size + "pt, "
                     + fontDialog1.Font.Style.ToString();
             }
+            fontOld.Dispose();
         }
 
         /// <summary>

@@ -783,9 +783,9 @@ namespace ImageFlashProject
 					return;
 				}
 
-				intervalValue = System.Convert.ToDouble(intervalBox.Text);
 				// MaxLength 3 and the key filter limit typed input to forms such as "9.9" or "99".
-				if( (intervalValue > 99) || (intervalValue < 0.1) )
+				// A lone "." or pasted text that is not a number gets the range message.
+				if( !double.TryParse(intervalBox.Text, out intervalValue) || (intervalValue > 99) || (intervalValue < 0.1) )
 				{
 					Msg = Properties.Resources.StrViewIntervalRangeError;
 					CMessage.Warning(String.Format(Msg, "0.1", "99.0"));
@@ -823,10 +823,10 @@ namespace ImageFlashProject
 				return;
 			}
 
-			int intervalRepeat = System.Convert.ToInt32(repeatBox.Text);
-			// Digits only and MaxLength 2 keep typed input between 0 and 99, so only zero needs
-			// rejecting to match the 1 to 99 range in the message.
-			if(intervalRepeat == 0)
+			// MaxLength 2 keeps the count at most 99. Zero, a pasted negative count or pasted
+			// text that is not a number is refused, to match the 1 to 99 range in the message.
+			int intervalRepeat;
+			if(!int.TryParse(repeatBox.Text, out intervalRepeat) || intervalRepeat <= 0)
 			{
 				Msg2 = Properties.Resources.StrViewRepeatRangeError;
 				CMessage.Warning(String.Format(Msg2, "1", "99"));
@@ -916,9 +916,10 @@ namespace ImageFlashProject
 
 		private void intervalBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			// A full selection is cleared before the key is applied, so the typed character
-			// replaces it. An empty box also matches, since 0 equals 0.
-			if (intervalBox.SelectionLength == intervalBox.Text.Length)
+			// A full selection is cleared before a typed character is applied, so the character
+			// replaces it; a control key such as the copy shortcut keeps it. An empty box also
+			// matches, since 0 equals 0.
+			if (intervalBox.SelectionLength == intervalBox.Text.Length && !char.IsControl(e.KeyChar))
 			{
 				intervalBox.Clear();
 			}
@@ -945,7 +946,7 @@ namespace ImageFlashProject
 
 		private void repeatBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (repeatBox.SelectionLength == repeatBox.Text.Length)
+			if (repeatBox.SelectionLength == repeatBox.Text.Length && !char.IsControl(e.KeyChar))
 			{
 				repeatBox.Clear();
 			}
@@ -1044,6 +1045,7 @@ namespace ImageFlashProject
 
 				fontBox1.Text = fontDialog1.Font.Name + ", " + fontDialog1.Font.Size + "pt, " + fontDialog1.Font.Style;
 			}
+			font.Dispose();
 
 			return;
 		}
@@ -1062,6 +1064,7 @@ namespace ImageFlashProject
 
 				fontBox2.Text = fontDialog1.Font.Name + ", " + fontDialog1.Font.Size + "pt, " + fontDialog1.Font.Style;
 			}
+			font.Dispose();
 
 			return;
 		}

@@ -107,6 +107,8 @@ namespace ImageFlashProject {
                 null, 0, IntPtr.Zero);
 
             if (errId != 0) {
+                // The opened device is closed, so the alias is free for the next call.
+                mciSendString("CLOSE WAVEFILE", null, 0, IntPtr.Zero);
                 throw NewImageFlashException(errId);
             }
 
@@ -115,6 +117,7 @@ namespace ImageFlashProject {
                 null, 0, IntPtr.Zero);
 
             if (errId != 0) {
+                mciSendString("CLOSE WAVEFILE", null, 0, IntPtr.Zero);
                 throw NewImageFlashException(errId);
             }
         }
@@ -139,6 +142,9 @@ namespace ImageFlashProject {
                 null, 0, IntPtr.Zero);
 
             if (errId != 0) {
+                // The device is closed even though nothing was saved, so a later recording can
+                // open it again.
+                mciSendString("CLOSE WAVEFILE", null, 0, IntPtr.Zero);
                 throw NewImageFlashException(errId);
             }
 

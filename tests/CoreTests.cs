@@ -27,13 +27,15 @@ namespace ImageFlashProject.Tests
             var set = new CCardSet();
             set.Add(1, "あ", null, "い", true);
             set.Add(2, "う", CCommon.GetSoundDataFilePath("2.wav"), "", false);
+            // A comma or a double quote in a text stays inside its field.
+            set.Add(3, "え,お", null, "\"か\" と き", true);
             set.WriteCardSet("往復");
 
             var back = new CCardSet();
             back.ReadCardSet("往復");
-            Assert.Equal("1:あ/い/-/1 2:う//Sound" + Path.DirectorySeparatorChar + "2.wav/0", Texts(back));
+            Assert.Equal("1:あ/い/-/1 2:う//Sound" + Path.DirectorySeparatorChar + "2.wav/0 3:え,お/\"か\" と き/-/1", Texts(back));
             // Read IDs are taken, so a new card gets the next free one.
-            Assert.Equal(3, back.GetNewCardID());
+            Assert.Equal(4, back.GetNewCardID());
         }
 
         [Theory]

@@ -85,6 +85,27 @@ namespace ImageFlashProject.Tests
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => (f is CProgress || f is CHtmlToImage) && f.Visible);
             Assert.Equal("1,Picture/1.png,大きい,,1\n2,Picture/2.png,小さい,,1\n3,Picture/3.htm,,,1\n", Data.Csv("画像"));
             Assert.False(File.Exists(CCommon.GetCardSetFileFullPath("画像").Replace("画像.csv", "写真.csv")));
+
+            // A picture from the set's own folder is refused. A card is deleted and saved; a new
+            // picture then takes its ID and file name, and keeps them through the saves after.
+            string picture = CCommon.GetImageDataDirFullPath("画像");
+            FromManager("editButton", Ui.Then(f =>
+            {
+                var grid = Ui.Get<DataGridView>(f, "dataGridView1");
+                Ui.Click(f, "addButton");
+                Assert.Equal(3, grid.Rows.Count);
+                Select(f, 0);
+                Ui.Click(f, "delButton");
+                Ui.Click(f, "saveButton");
+                Ui.Click(f, "addButton");
+                grid["editTextColumn", 2].Value = "新しい";
+                Ui.Click(f, "saveButton");
+                grid["editTextColumn", 0].Value = "小";
+                Ui.Click(f, "saveButton");
+            }), Ui.OpenFiles(Path.Combine(picture, "2.png")), Ok, Ok, Ui.OpenFiles(small), Ok, Ok);
+            Assert.Equal(Properties.Resources.StrCannotAddPicture, Ui.Messages[0]);
+            Assert.Equal("2,Picture/2.png,小,,1\n3,Picture/3.htm,,,1\n1,Picture/1.png,新しい,,1\n", Data.Csv("画像"));
+            Assert.True(File.Exists(Path.Combine(picture, "1.png")));
         }
 
         [Fact]
@@ -112,6 +133,23 @@ namespace ImageFlashProject.Tests
             Assert.Equal(File.ReadAllBytes(wav), File.ReadAllBytes(Path.Combine(sound, "1.wav")));
             int ms = CSound.Length(Path.Combine(sound, "2.wav"));
             Assert.InRange(ms, 900, 1600);
+
+            // Card 1 is deleted with its sound and saved. The word list then gives new cards the
+            // free IDs 1 and 3; card 1 gets a sound, which stays through the saves after.
+            FromManager("editButton", Ui.Then(f =>
+            {
+                Select(f, 0);
+                Ui.Click(f, "delButton");
+                Ui.Click(f, "saveButton");
+                Ui.Click(f, "addButton");
+                Select(f, 1);
+                Ui.Click(f, "soundFileButton");
+                Ui.Click(f, "saveButton");
+                Ui.Get<DataGridView>(f, "dataGridView1")["editText2Column", 0].Value = "mandarin";
+                Ui.Click(f, "saveButton");
+            }), Ok, Ui.OpenFiles(list), Ui.OpenFiles(wav), Ok, Ok);
+            Assert.Equal("2,みかん,mandarin,Sound/2.wav,1\n1,りんご,apple,Sound/1.wav,1\n3,みかん,orange,,1\n", Data.Csv("果物"));
+            Assert.Equal(File.ReadAllBytes(wav), File.ReadAllBytes(Path.Combine(sound, "1.wav")));
         }
 
         [Fact]

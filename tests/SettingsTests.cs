@@ -47,10 +47,15 @@ namespace ImageFlashProject.Tests
                 CloseRefused(f);
                 Set(f, "intervalBox", "0.0");
                 CloseRefused(f);
+                // A point alone, or pasted letters, is out of range too.
+                Set(f, "intervalBox", ".");
+                CloseRefused(f);
                 Set(f, "intervalBox", "2.5");
                 Set(f, "repeatBox", "");
                 CloseRefused(f);
                 Set(f, "repeatBox", "0");
+                CloseRefused(f);
+                Set(f, "repeatBox", "x");
                 CloseRefused(f);
                 Set(f, "repeatBox", "3");
                 Check(f, "checkRandom", true);
@@ -58,9 +63,11 @@ namespace ImageFlashProject.Tests
                 Check(f, "radioViewOrder2", true);
                 Check(f, "radioImageSizeSmall", true);
                 Ui.Click(f, "button1");
-            }, 4);
-            Assert.Equal(new[] { Properties.Resources.StrUnsetViewInterval, string.Format(Properties.Resources.StrViewIntervalRangeError, "0.1", "99.0"),
-                                 Properties.Resources.StrUnsetViewRepeat, string.Format(Properties.Resources.StrViewRepeatRangeError, "1", "99") }, Ui.Messages.ToArray());
+            }, 6);
+            string intervalRange = string.Format(Properties.Resources.StrViewIntervalRangeError, "0.1", "99.0");
+            string repeatRange = string.Format(Properties.Resources.StrViewRepeatRangeError, "1", "99");
+            Assert.Equal(new[] { Properties.Resources.StrUnsetViewInterval, intervalRange, intervalRange,
+                                 Properties.Resources.StrUnsetViewRepeat, repeatRange, repeatRange }, Ui.Messages.ToArray());
             Assert.Equal(2500, CSetting.Instance.m_intervalValue);
             Assert.Equal(3, CSetting.Instance.m_repeatCount);
             Assert.True(CSetting.Instance.m_random);
@@ -75,15 +82,23 @@ namespace ImageFlashProject.Tests
             Data.Reset(CARD_TYPE.TEXT);
             OpenSettings(f =>
             {
+                Check(f, "radioViewSpeed6", true);
+                Set(f, "intervalBox", ".");
+                CloseRefused(f);
+                Set(f, "intervalBox", "2.0");
+                Set(f, "repeatBox", "-1");
+                CloseRefused(f);
+                Set(f, "repeatBox", "4");
                 Check(f, "checkText1", false);
                 Check(f, "checkText2", false);
                 CloseRefused(f);
                 Check(f, "checkText2", true);
                 Check(f, "radioViewTextOrder1", true);
-                Set(f, "repeatBox", "4");
                 Ui.Click(f, "button1");
-            }, 1);
-            Assert.Equal(new[] { Properties.Resources.StrNoOutText }, Ui.Messages.ToArray());
+            }, 3);
+            Assert.Equal(new[] { string.Format(Properties.Resources.StrViewIntervalRangeError, "0.1", "99.0"),
+                                 string.Format(Properties.Resources.StrViewRepeatRangeError, "1", "99"), Properties.Resources.StrNoOutText }, Ui.Messages.ToArray());
+            Assert.Equal(2000, CSetting.Instance.m_textIntervalValue);
             Assert.False(CSetting.Instance.m_textOutText1);
             Assert.True(CSetting.Instance.m_textOutText2);
             Assert.Equal(4, CSetting.Instance.m_textRepeatCount);

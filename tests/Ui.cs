@@ -32,6 +32,9 @@ namespace ImageFlashProject.Tests
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
+                // A form that was hidden is handled again when it shows again (a file dialog's form
+                // is shown each time the dialog is).
+                seen.RemoveWhere(f => !f.Visible);
                 foreach (Form f in new ArrayList(Application.OpenForms))
                 {
                     if (seen.Contains(f) || !f.Visible || !f.IsHandleCreated || f is CProgress || f is CHtmlToImage)
