@@ -316,6 +316,7 @@ namespace ImageFlashProject
                 format.Alignment = StringAlignment.Center;
                 Rectangle rectangle = new Rectangle(new Point(0, 0), box.Size);
                 g.DrawString(text, font, brush, rectangle, format);
+                format.Dispose();
             }
         }
         #endregion
