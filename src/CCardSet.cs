@@ -13,7 +13,7 @@ namespace ImageFlashProject
         {
             // The array must exist before Clear runs, because Clear writes to every slot. Its 1000
             // slots cover IDs 0 through 999.
-            m_cardIDUsed = new bool[1000];
+            m_cardIDUsed = new bool[CCard.CARD_ID_MAX + 1];
             this.Clear();
         }
 
@@ -24,7 +24,7 @@ namespace ImageFlashProject
             m_name = null;
             m_fileName = null;
             m_cards.Clear();
-            for (int i = 0; i <= 999; i++)
+            for (int i = 0; i <= CCard.CARD_ID_MAX; i++)
             {
                 m_cardIDUsed[i] = false;
             }
@@ -94,7 +94,7 @@ namespace ImageFlashProject
         {
             // Search starts at 1, so ID 0 is never handed out. Returns -1 when IDs 1 through 999
             // are all taken.
-            for (int i = 1; i <= 999; i++)
+            for (int i = 1; i <= CCard.CARD_ID_MAX; i++)
             {
                 if (m_cardIDUsed[i] == false)
                 {

@@ -267,11 +267,11 @@ namespace ImageFlashProject
 
                     // 最大値を超えた場合はここで終了する。
                     int cardID = cset.GetNewCardID();
-                    // GetNewCardID returns -1 when no ID is left, 999 being the count shown in the
-                    // message. Cards already added in this batch stay.
+                    // GetNewCardID returns -1 when no ID is left, CARD_ID_MAX being the count shown
+                    // in the message. Cards already added in this batch stay.
                     if ( cardID == -1 ) {
                         String msgow = ImageFlashProject.Properties.Resources.StrCardIdOver;
-                        String msg = String.Format(msgow, 999);
+                        String msg = String.Format(msgow, CCard.CARD_ID_MAX);
                         CMessage.Warning(msg);
                         break;
                     }

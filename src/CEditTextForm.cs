@@ -140,7 +140,7 @@ namespace ImageFlashProject
 			}
 
 			// 編集可能行を追加
-			if (this.dataGridView1.Rows.Count < 999)
+			if (this.dataGridView1.Rows.Count < CCard.CARD_ID_MAX)
 				this.dataGridView1.AllowUserToAddRows = true;
 
 			this.m_allowDirectEdit = true;
@@ -298,7 +298,7 @@ namespace ImageFlashProject
 					int cardID = this.m_cardSet.GetNewCardID();
 					if (cardID == -1) {
 						string fmt = Properties.Resources.StrCardIdOver;
-						string msg = string.Format(fmt, 999);
+						string msg = string.Format(fmt, CCard.CARD_ID_MAX);
 						CMessage.Warning(msg);
 						break;
 					}
@@ -314,7 +314,7 @@ namespace ImageFlashProject
 				this.dataGridView1.CurrentCell = this.dataGridView1[0, curRow];
 
 			// 編集可能行を追加
-			if (this.dataGridView1.Rows.Count < 999)
+			if (this.dataGridView1.Rows.Count < CCard.CARD_ID_MAX)
 				this.dataGridView1.AllowUserToAddRows = true;
 
 			this.m_allowDirectEdit = true;
@@ -692,7 +692,7 @@ namespace ImageFlashProject
 				int curRow = this.dataGridView1.SelectedRows[0].Index;
 
 				// 編集可能行を削除
-				if (this.dataGridView1.Rows.Count > 999)
+				if (this.dataGridView1.Rows.Count > CCard.CARD_ID_MAX)
 					this.dataGridView1.AllowUserToAddRows = false;
 			}
 		}
