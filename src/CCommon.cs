@@ -334,8 +334,8 @@ namespace ImageFlashProject
             // When the image exceeds the box on both sides, the smaller ratio is taken so that
             // both sides fit. For example, 400x300 into 200x200 gives ratios 0.5 and 0.667, so 0.5
             // is used and the result is 200x150.
-            float xratio = (float)w / (float)src.Width;
-            float yratio = (float)h / (float)src.Height;
+            float xratio = (float)w / src.Width;
+            float yratio = (float)h / src.Height;
             float ratio;
 
             if (src.Width > w && src.Height > h)

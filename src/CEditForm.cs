@@ -696,7 +696,7 @@ namespace ImageFlashProject
             int    w = dataGridView1.Columns["editImageColumn"].Width;
             // Row height is three quarters of the image column width, e.g. 100 gives 75, a 4:3
             // cell.
-            int    h = (int)((float)dataGridView1.Columns["editImageColumn"].Width * 0.75);
+            int    h = (int)(w * 0.75);
             dataGridView1.Rows[selecteedRow].Height = h;
             dataGridView1["editCardIDColumn", selecteedRow].Value = cardID.ToString();
             dataGridView1["editImageNameColumn", selecteedRow].Value = image;
@@ -867,7 +867,6 @@ namespace ImageFlashProject
             }
 
             int  selecteedColumn = dataGridView1.CurrentCell.ColumnIndex;
-            int  selecteedRow    = dataGridView1.CurrentCell.RowIndex;
  
             // 音マークを押した場合は、音を再生する。
             if ( selecteedColumn == 1 ) {

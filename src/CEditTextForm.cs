@@ -689,8 +689,6 @@ namespace ImageFlashProject
 					return;
 				}
 
-				int curRow = this.dataGridView1.SelectedRows[0].Index;
-
 				// 編集可能行を削除
 				if (this.dataGridView1.Rows.Count > CCard.CARD_ID_MAX)
 					this.dataGridView1.AllowUserToAddRows = false;

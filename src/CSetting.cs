@@ -90,8 +90,8 @@ namespace ImageFlashProject {
             m_outText = true;
             m_outSound = true;
             m_viewSizeType = ViewSizeType.MEDIUM;
-            m_viewBackColor = (int)( Color.LightGray.ToArgb() );
-            m_viewTextColor = (int)( Color.Black.ToArgb() );
+            m_viewBackColor = Color.LightGray.ToArgb();
+            m_viewTextColor = Color.Black.ToArgb();
             m_viewFontName = "MSゴシック";
             m_viewFontSize = 36;
             m_viewFontStyle = FontStyle.Bold;
@@ -107,9 +107,9 @@ namespace ImageFlashProject {
             m_textOutText1 = true;
             m_textOutText2 = true;
             m_textOutSound = true;
-            m_textBackColor = (int)( Color.LightGray.ToArgb() );
-            m_textColor1 = (int)( Color.Black.ToArgb() );
-            m_textColor2 = (int)( Color.Black.ToArgb() );
+            m_textBackColor = Color.LightGray.ToArgb();
+            m_textColor1 = Color.Black.ToArgb();
+            m_textColor2 = Color.Black.ToArgb();
             m_textFontName1 = "MSゴシック";
             m_textFontSize1 = 36;
             m_textFontStyle1 = FontStyle.Bold;
@@ -162,52 +162,52 @@ namespace ImageFlashProject {
             try {
                 XmlSerializer s = new XmlSerializer( typeof( CSetting ) );
                 fs = new FileStream( xmlFileName, FileMode.Open, FileAccess.Read );
-                Object ret = s.Deserialize( fs );
-                m_cardType = ( ( CSetting )ret ).m_cardType;
-                m_imageCardSets = ( ( CSetting )ret ).m_imageCardSets;
-                m_checkedImageCardSets = ( ( CSetting )ret ).m_checkedImageCardSets;
-                m_textCardSets = ( ( CSetting )ret ).m_textCardSets;
-                m_checkedTextCardSets = ( ( CSetting )ret ).m_checkedTextCardSets;
+                CSetting ret = ( CSetting )s.Deserialize( fs );
+                m_cardType = ret.m_cardType;
+                m_imageCardSets = ret.m_imageCardSets;
+                m_checkedImageCardSets = ret.m_checkedImageCardSets;
+                m_textCardSets = ret.m_textCardSets;
+                m_checkedTextCardSets = ret.m_checkedTextCardSets;
 
                 // Timing, repeat and random fields are restored only in FULL operation; otherwise
                 // they stay at their current values.
                 if ( CCommon.m_operation == OPERATION_TYPE.FULL ) {
-                    m_intervalType = ( ( CSetting )ret ).m_intervalType;
-                    m_intervalValue = ( ( CSetting )ret ).m_intervalValue;
-                    m_soundSync = ( ( CSetting )ret ).m_soundSync;
-                    m_repeatCount = ( ( CSetting )ret ).m_repeatCount;
-                    m_random = ( ( CSetting )ret ).m_random;
+                    m_intervalType = ret.m_intervalType;
+                    m_intervalValue = ret.m_intervalValue;
+                    m_soundSync = ret.m_soundSync;
+                    m_repeatCount = ret.m_repeatCount;
+                    m_random = ret.m_random;
                 }
-                m_outText = ( ( CSetting )ret ).m_outText;
-                m_outSound = ( ( CSetting )ret ).m_outSound;
-                m_viewSizeType = ( ( CSetting )ret ).m_viewSizeType;
-                m_viewBackColor = ( ( CSetting )ret ).m_viewBackColor;
-                m_viewTextColor = ( ( CSetting )ret ).m_viewTextColor;
-                m_viewFontName = ( ( CSetting )ret ).m_viewFontName;
-                m_viewFontSize = ( ( CSetting )ret ).m_viewFontSize;
-                m_viewFontStyle = ( ( CSetting )ret ).m_viewFontStyle;
-                m_viewOrder = ( ( CSetting )ret ).m_viewOrder;
+                m_outText = ret.m_outText;
+                m_outSound = ret.m_outSound;
+                m_viewSizeType = ret.m_viewSizeType;
+                m_viewBackColor = ret.m_viewBackColor;
+                m_viewTextColor = ret.m_viewTextColor;
+                m_viewFontName = ret.m_viewFontName;
+                m_viewFontSize = ret.m_viewFontSize;
+                m_viewFontStyle = ret.m_viewFontStyle;
+                m_viewOrder = ret.m_viewOrder;
                 if ( CCommon.m_operation == OPERATION_TYPE.FULL ) {
                     // LearnText
-                    m_textIntervalType = ( ( CSetting )ret ).m_textIntervalType;
-                    m_textIntervalValue = ( ( CSetting )ret ).m_textIntervalValue;
-                    m_textSoundSync = ( ( CSetting )ret ).m_textSoundSync;
-                    m_textRepeatCount = ( ( CSetting )ret ).m_textRepeatCount;
-                    m_textRandom = ( ( CSetting )ret ).m_textRandom;
+                    m_textIntervalType = ret.m_textIntervalType;
+                    m_textIntervalValue = ret.m_textIntervalValue;
+                    m_textSoundSync = ret.m_textSoundSync;
+                    m_textRepeatCount = ret.m_textRepeatCount;
+                    m_textRandom = ret.m_textRandom;
                 }
-                m_textOutText1 = ( ( CSetting )ret ).m_textOutText1;
-                m_textOutText2 = ( ( CSetting )ret ).m_textOutText2;
-                m_textOutSound = ( ( CSetting )ret ).m_textOutSound;
-                m_textBackColor = ( ( CSetting )ret ).m_textBackColor;
-                m_textColor1 = ( ( CSetting )ret ).m_textColor1;
-                m_textColor2 = ( ( CSetting )ret ).m_textColor2;
-                m_textFontName1 = ( ( CSetting )ret ).m_textFontName1;
-                m_textFontSize1 = ( ( CSetting )ret ).m_textFontSize1;
-                m_textFontStyle1 = ( ( CSetting )ret ).m_textFontStyle1;
-                m_textFontName2 = ( ( CSetting )ret ).m_textFontName2;
-                m_textFontSize2 = ( ( CSetting )ret ).m_textFontSize2;
-                m_textFontStyle2 = ( ( CSetting )ret ).m_textFontStyle2;
-                m_textViewOrder = ( ( CSetting )ret ).m_textViewOrder;
+                m_textOutText1 = ret.m_textOutText1;
+                m_textOutText2 = ret.m_textOutText2;
+                m_textOutSound = ret.m_textOutSound;
+                m_textBackColor = ret.m_textBackColor;
+                m_textColor1 = ret.m_textColor1;
+                m_textColor2 = ret.m_textColor2;
+                m_textFontName1 = ret.m_textFontName1;
+                m_textFontSize1 = ret.m_textFontSize1;
+                m_textFontStyle1 = ret.m_textFontStyle1;
+                m_textFontName2 = ret.m_textFontName2;
+                m_textFontSize2 = ret.m_textFontSize2;
+                m_textFontStyle2 = ret.m_textFontStyle2;
+                m_textViewOrder = ret.m_textViewOrder;
             }
             catch ( Exception ) {
                 initSetting();

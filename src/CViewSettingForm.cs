@@ -198,7 +198,7 @@ namespace ImageFlashProject
                     return;
                 }
                 // Seconds become whole milliseconds by truncation. For example, "2.5" gives 2500.
-                CSetting.Instance.m_intervalValue = (int)(Convert.ToDouble(intervalBox.Text) * 1000.0);
+                CSetting.Instance.m_intervalValue = (int)(interval * 1000.0);
             }
 
             // 繰り返し回数について
@@ -432,7 +432,7 @@ namespace ImageFlashProject
             fontDialog1.MaxSize = 50;
             fontDialog1.ShowEffects = false;
             Font fontOld = new Font(CSetting.Instance.m_viewFontName,
-                    (float)CSetting.Instance.m_viewFontSize, CSetting.Instance.m_viewFontStyle);
+                    CSetting.Instance.m_viewFontSize, CSetting.Instance.m_viewFontStyle);
             fontDialog1.Font = fontOld;
             if (fontDialog1.ShowDialog() == DialogResult.OK)
             {

@@ -664,7 +664,7 @@ namespace ImageFlashProject
 
 			// Milliseconds become seconds with one decimal. 2500 shows "2.5", and 1234 shows
 			// "1.2", so closing with the custom button checked saves 1200.
-			float fInterval = (int)CSetting.Instance.m_textIntervalValue / (float)1000;
+			float fInterval = CSetting.Instance.m_textIntervalValue / 1000.0f;
 			intervalBox.Text = fInterval.ToString("f1");
 
 			if(CSetting.Instance.m_textSoundSync == true)
@@ -797,7 +797,7 @@ namespace ImageFlashProject
 
 				// Seconds become milliseconds and the cast truncates toward zero. "2.5" is saved
 				// as 2500.
-				CSetting.Instance.m_textIntervalValue = (int)(System.Convert.ToDouble(intervalBox.Text) * 1000);
+				CSetting.Instance.m_textIntervalValue = (int)(intervalValue * 1000);
 			}
 
 			// 音声との同期
@@ -811,13 +811,12 @@ namespace ImageFlashProject
 			}
 			
 			// 繰り返し回数をチェック
-			string Msg2;
 			// This check runs even while repeatBox is disabled by the random option or by LITE
 			// mode.
 			if(repeatBox.Text == "")
 			{
-				Msg2 = Properties.Resources.StrUnsetViewRepeat;
-				CMessage.Warning(Msg2);
+				Msg = Properties.Resources.StrUnsetViewRepeat;
+				CMessage.Warning(Msg);
 				repeatBox.Focus();
 				e.Cancel = true;
 				return;
@@ -828,8 +827,8 @@ namespace ImageFlashProject
 			int intervalRepeat;
 			if(!int.TryParse(repeatBox.Text, out intervalRepeat) || intervalRepeat <= 0)
 			{
-				Msg2 = Properties.Resources.StrViewRepeatRangeError;
-				CMessage.Warning(String.Format(Msg2, "1", "99"));
+				Msg = Properties.Resources.StrViewRepeatRangeError;
+				CMessage.Warning(String.Format(Msg, "1", "99"));
 				repeatBox.Focus();
 				repeatBox.SelectAll();
 				e.Cancel = true;
@@ -968,7 +967,7 @@ namespace ImageFlashProject
 
 			// 入力欄に代入
 			CSetting.Instance.m_textIntervalValue = (int)interval;
-			float fInterval = (int)CSetting.Instance.m_textIntervalValue / (float)1000;
+			float fInterval = CSetting.Instance.m_textIntervalValue / 1000.0f;
 			intervalBox.Text = fInterval.ToString("f1");
 
 			return;
