@@ -161,7 +161,7 @@ namespace ImageFlashProject
 		/// </summary>
 		/// <param name="sender">イベント発生元</param>
 		/// <param name="e">イベント</param>
-		private void CEditForm_FormClosing(object sender,
+		private void CEditTextForm_FormClosing(object sender,
 										 System.Windows.Forms.FormClosingEventArgs e)
 		{
 			// 更新確認を行います。
@@ -389,16 +389,16 @@ namespace ImageFlashProject
 				}
 			}
 
-			string xmlPath;
+			string dirPath;
 			string path;
-			string ext;
+			string fileName;
 
 			// 保存確認
 			if (this.m_cardSetName == null
 				   || this.m_cardSetName != this.setNameTextBox.Text) {
 				//  指定カードセットが存在する場合
-				xmlPath = CCommon.GetDataDirFullPath(this.setNameTextBox.Text);
-				if (System.IO.Directory.Exists(xmlPath)) {
+				dirPath = CCommon.GetDataDirFullPath(this.setNameTextBox.Text);
+				if (System.IO.Directory.Exists(dirPath)) {
 					if (MessageBox.Show("カードセット「" + this.setNameTextBox.Text
 										  + "」を上書きしても良いですか。", "上書きの確認",
 										 MessageBoxButtons.YesNo,
@@ -406,7 +406,7 @@ namespace ImageFlashProject
 						return;
 
 					// 指定カードセットのフォルダを削除
-					System.IO.Directory.Delete(xmlPath, true);
+					System.IO.Directory.Delete(dirPath, true);
 				}
 			}
 
@@ -432,9 +432,9 @@ namespace ImageFlashProject
 			this.m_delCards.Clear();
 
 			// 音声フォルダ作成(存在しない場合のみ)
-			xmlPath = CCommon.GetSoundDataDirFullPath(setName);
-			if (!System.IO.Directory.Exists(xmlPath))
-				System.IO.Directory.CreateDirectory(xmlPath);
+			dirPath = CCommon.GetSoundDataDirFullPath(setName);
+			if (!System.IO.Directory.Exists(dirPath))
+				System.IO.Directory.CreateDirectory(dirPath);
 
 			// カードセットデータ作成
 			this.m_cardSet.Clear();
@@ -452,17 +452,17 @@ namespace ImageFlashProject
 						// A sound from outside the set folder is copied and named after its card
 						// ID plus its original extension, e.g. card 7 with "a.wav" becomes
 						// "7.wav"; an existing file of that name is overwritten.
-						ext = cardID.ToString() + System.IO.Path.GetExtension(soundName);
+						fileName = cardID.ToString() + System.IO.Path.GetExtension(soundName);
 						System.IO.File.Copy(soundName,
-							CCommon.GetSoundDataFileFullPath(setName, ext), true);
+							CCommon.GetSoundDataFileFullPath(setName, fileName), true);
 					}
 					else
 						// 元が作業フォルダの場合は、ファイル名のみ取得します。
-						ext = System.IO.Path.GetFileName(soundName);
+						fileName = System.IO.Path.GetFileName(soundName);
 
 					// The set records the form returned by GetSoundDataFilePath, not the full
 					// source path.
-					soundName = CCommon.GetSoundDataFilePath(ext);
+					soundName = CCommon.GetSoundDataFilePath(fileName);
 				}
 
 				// 文字１、文字２
@@ -480,8 +480,8 @@ namespace ImageFlashProject
 			if (this.m_cardSetName != null
 				   && this.m_cardSetName != this.setNameTextBox.Text) {
 				// カードセットファイルパス生成
-				ext = CCommon.GetCardSetFileFullPath(this.m_cardSetName);
-				System.IO.File.Delete(ext);
+				fileName = CCommon.GetCardSetFileFullPath(this.m_cardSetName);
+				System.IO.File.Delete(fileName);
 
 				// フォルダ名変更
 				string dataDirSrc = CCommon.GetDataDirFullPath(this.m_cardSetName);
@@ -806,7 +806,7 @@ namespace ImageFlashProject
 		{
 			// This runs when the user starts a new row, and reserves a fresh card ID from the set
 			// for it.
-			e.Row.Cells["editCardIdColumn"].Value = this.m_cardSet.GetNewCardID().ToString();
+			e.Row.Cells["editCardIDColumn"].Value = this.m_cardSet.GetNewCardID().ToString();
 			e.Row.Cells["editSoundMarkColumn"].Value = null;
 			e.Row.Cells["editEnabledColumn"].Value = true;
 		}
@@ -1210,7 +1210,7 @@ namespace ImageFlashProject
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.Load += new System.EventHandler(this.EditForm_Load);
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CEditForm_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CEditTextForm_FormClosing);
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();

@@ -6,8 +6,8 @@ namespace ImageFlashProject
 {
 	public class CViewTextSettingForm : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.GroupBox groupViewSize;
-		private System.Windows.Forms.GroupBox groupText;
+		private System.Windows.Forms.GroupBox groupText1;
+		private System.Windows.Forms.GroupBox groupText2;
 		private System.Windows.Forms.GroupBox groupSound;
 		private System.Windows.Forms.GroupBox groupViewInterval;
 		private System.Windows.Forms.Button button1;
@@ -97,12 +97,12 @@ namespace ImageFlashProject
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.groupViewSize = new System.Windows.Forms.GroupBox();
+			this.groupText1 = new System.Windows.Forms.GroupBox();
 			this.checkText1 = new System.Windows.Forms.CheckBox();
 			this.fontButton1 = new System.Windows.Forms.Button();
 			this.fontBox1 = new System.Windows.Forms.TextBox();
 			this.label4 = new System.Windows.Forms.Label();
-			this.groupText = new System.Windows.Forms.GroupBox();
+			this.groupText2 = new System.Windows.Forms.GroupBox();
 			this.fontButton2 = new System.Windows.Forms.Button();
 			this.label3 = new System.Windows.Forms.Label();
 			this.fontBox2 = new System.Windows.Forms.TextBox();
@@ -139,8 +139,8 @@ namespace ImageFlashProject
 			this.radioViewTextOrder2 = new System.Windows.Forms.RadioButton();
 			this.radioViewTextOrder1 = new System.Windows.Forms.RadioButton();
 			this.radioViewTextOrder3 = new System.Windows.Forms.RadioButton();
-			this.groupViewSize.SuspendLayout();
-			this.groupText.SuspendLayout();
+			this.groupText1.SuspendLayout();
+			this.groupText2.SuspendLayout();
 			this.groupSound.SuspendLayout();
 			this.groupViewInterval.SuspendLayout();
 			this.groupColor.SuspendLayout();
@@ -150,19 +150,19 @@ namespace ImageFlashProject
 			this.groupViewTextOrder.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// groupViewSize
+			// groupText1
 			// 
-			this.groupViewSize.BackColor = System.Drawing.Color.Transparent;
-			this.groupViewSize.Controls.Add(this.checkText1);
-			this.groupViewSize.Controls.Add(this.fontButton1);
-			this.groupViewSize.Controls.Add(this.fontBox1);
-			this.groupViewSize.Controls.Add(this.label4);
-			this.groupViewSize.Location = new System.Drawing.Point(12, 120);
-			this.groupViewSize.Name = "groupViewSize";
-			this.groupViewSize.Size = new System.Drawing.Size(328, 83);
-			this.groupViewSize.TabIndex = 3;
-			this.groupViewSize.TabStop = false;
-			this.groupViewSize.Text = "文字１";
+			this.groupText1.BackColor = System.Drawing.Color.Transparent;
+			this.groupText1.Controls.Add(this.checkText1);
+			this.groupText1.Controls.Add(this.fontButton1);
+			this.groupText1.Controls.Add(this.fontBox1);
+			this.groupText1.Controls.Add(this.label4);
+			this.groupText1.Location = new System.Drawing.Point(12, 120);
+			this.groupText1.Name = "groupText1";
+			this.groupText1.Size = new System.Drawing.Size(328, 83);
+			this.groupText1.TabIndex = 3;
+			this.groupText1.TabStop = false;
+			this.groupText1.Text = "文字１";
 			// 
 			// checkText1
 			// 
@@ -202,19 +202,19 @@ namespace ImageFlashProject
 			this.label4.TabIndex = 12;
 			this.label4.Text = "フォント";
 			// 
-			// groupText
+			// groupText2
 			// 
-			this.groupText.BackColor = System.Drawing.Color.Transparent;
-			this.groupText.Controls.Add(this.fontButton2);
-			this.groupText.Controls.Add(this.label3);
-			this.groupText.Controls.Add(this.fontBox2);
-			this.groupText.Controls.Add(this.checkText2);
-			this.groupText.Location = new System.Drawing.Point(12, 209);
-			this.groupText.Name = "groupText";
-			this.groupText.Size = new System.Drawing.Size(328, 83);
-			this.groupText.TabIndex = 4;
-			this.groupText.TabStop = false;
-			this.groupText.Text = "文字２";
+			this.groupText2.BackColor = System.Drawing.Color.Transparent;
+			this.groupText2.Controls.Add(this.fontButton2);
+			this.groupText2.Controls.Add(this.label3);
+			this.groupText2.Controls.Add(this.fontBox2);
+			this.groupText2.Controls.Add(this.checkText2);
+			this.groupText2.Location = new System.Drawing.Point(12, 209);
+			this.groupText2.Name = "groupText2";
+			this.groupText2.Size = new System.Drawing.Size(328, 83);
+			this.groupText2.TabIndex = 4;
+			this.groupText2.TabStop = false;
+			this.groupText2.Text = "文字２";
 			// 
 			// fontButton2
 			// 
@@ -603,8 +603,8 @@ namespace ImageFlashProject
 			this.Controls.Add(this.button1);
 			this.Controls.Add(this.groupViewInterval);
 			this.Controls.Add(this.groupSound);
-			this.Controls.Add(this.groupViewSize);
-			this.Controls.Add(this.groupText);
+			this.Controls.Add(this.groupText1);
+			this.Controls.Add(this.groupText2);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -613,11 +613,11 @@ namespace ImageFlashProject
 			this.ShowInTaskbar = false;
 			this.Text = "表示設定";
 			this.Load += new System.EventHandler(this.CViewTextSettingForm_Load);
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CViewSettingForm_FormClosing);
-			this.groupViewSize.ResumeLayout(false);
-			this.groupViewSize.PerformLayout();
-			this.groupText.ResumeLayout(false);
-			this.groupText.PerformLayout();
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CViewTextSettingForm_FormClosing);
+			this.groupText1.ResumeLayout(false);
+			this.groupText1.PerformLayout();
+			this.groupText2.ResumeLayout(false);
+			this.groupText2.PerformLayout();
 			this.groupSound.ResumeLayout(false);
 			this.groupSound.PerformLayout();
 			this.groupViewInterval.ResumeLayout(false);
@@ -767,7 +767,7 @@ namespace ImageFlashProject
 		/// Settings written before the failing check stay written; for example, the sound-sync flag
 		/// is already stored when the repeat count is rejected.
 		/// </summary>
-		private void CViewSettingForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		private void CViewTextSettingForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			// 自動表示設定をチェック
 			string Msg;
@@ -824,8 +824,8 @@ namespace ImageFlashProject
 
 			// MaxLength 2 keeps the count at most 99. Zero, a pasted negative count or pasted
 			// text that is not a number is refused, to match the 1 to 99 range in the message.
-			int intervalRepeat;
-			if(!int.TryParse(repeatBox.Text, out intervalRepeat) || intervalRepeat <= 0)
+			int repeatCount;
+			if(!int.TryParse(repeatBox.Text, out repeatCount) || repeatCount <= 0)
 			{
 				Msg = Properties.Resources.StrViewRepeatRangeError;
 				CMessage.Warning(String.Format(Msg, "1", "99"));
@@ -835,7 +835,7 @@ namespace ImageFlashProject
 				return;
 			}
 
-			CSetting.Instance.m_textRepeatCount = intervalRepeat;
+			CSetting.Instance.m_textRepeatCount = repeatCount;
 
 			// ランダム
 			if(checkRandom.Checked == true)

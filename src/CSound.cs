@@ -165,9 +165,9 @@ namespace ImageFlashProject {
                     // samples/s * 2 channels * 2 bytes = 176400. Offset 0x1C is the byte-rate
                     // field of a standard WAVE header, and this overwrites whatever value the
                     // device saved there.
-                    int mode = 1764 * 100;
+                    int byteRate = 1764 * 100;
                     writer.Seek(0x1C, SeekOrigin.Begin);
-                    writer.Write(mode);
+                    writer.Write(byteRate);
                 }
             }
         }
