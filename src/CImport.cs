@@ -49,27 +49,27 @@ namespace ImageFlashProject
 						form.ShowDialog();
 						if (form.GetPassword() == "")
 						{
-							encryptZip.Dispose();
 							return;
 						}
 
 						encryptZip[0].ExtractWithPassword(
 							CCommon.GetWorkDirFullPath(), form.GetPassword());
 
-						encryptZip.Dispose();
-
 						strZipFileName = CCommon.GetWorkDirFullPath() + Path.DirectorySeparatorChar +
 							Path.GetFileNameWithoutExtension(dialog.FileName);
 					}
 					catch (Exception)
 					{
+                        string error = Properties.Resources.StrIllegalPassword;
+						CMessage.Error(error);
+						return;
+					}
+					finally
+					{
 						if (encryptZip != null)
 						{
 							encryptZip.Dispose();
 						}
-                        string error = Properties.Resources.StrIllegalPassword;
-						CMessage.Error(error);
-						return;
 					}
 				}
 				else
@@ -86,24 +86,24 @@ namespace ImageFlashProject
 					{
                         string error = Properties.Resources.StrImportFileError;
 						CMessage.Error(error);
-						zip.Dispose();
 						return;
 					}
 					string cardSetName = entryName.Remove(entryName.Length - 1);
 
 					CImportForm form = new CImportForm(cardSetName, zip);
 					form.ShowDialog();
-
-					zip.Dispose();
 				}
 				catch (Exception)
+				{
+					string error = Properties.Resources.StrImportFileError;
+					CMessage.Error(error);
+				}
+				finally
 				{
 					if (zip != null)
 					{
 						zip.Dispose();
 					}
-					string error = Properties.Resources.StrImportFileError;
-					CMessage.Error(error);
 				}
 			}
 
