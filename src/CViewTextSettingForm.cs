@@ -721,15 +721,15 @@ namespace ImageFlashProject
 			// 文字の表示順
 			if(CSetting.Instance.m_textViewOrder == CSetting.ViewItemOrder.ITEM1_FIRST)
 			{
-				radioViewTextOrder1.Select();
+				radioViewTextOrder1.Checked = true;
 			}
 			else if(CSetting.Instance.m_textViewOrder == CSetting.ViewItemOrder.ITEM2_FIRST)
 			{
-				radioViewTextOrder2.Select();
+				radioViewTextOrder2.Checked = true;
 			}
 			else
 			{
-				radioViewTextOrder3.Select();
+				radioViewTextOrder3.Checked = true;
 			}
 
 			// 音声

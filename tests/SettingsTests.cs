@@ -103,6 +103,11 @@ namespace ImageFlashProject.Tests
             Assert.True(CSetting.Instance.m_textOutText2);
             Assert.Equal(4, CSetting.Instance.m_textRepeatCount);
             Assert.Equal(CSetting.ViewItemOrder.ITEM1_FIRST, CSetting.Instance.m_textViewOrder);
+
+            // With both texts on, the stored order is the one shown when the settings open again.
+            CSetting.Instance.m_textOutText1 = true;
+            OpenSettings(f => Ui.Click(f, "button1"), 0);
+            Assert.Equal(CSetting.ViewItemOrder.ITEM1_FIRST, CSetting.Instance.m_textViewOrder);
         }
 
         [Theory]
