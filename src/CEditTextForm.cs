@@ -804,11 +804,24 @@ namespace ImageFlashProject
 		/// <param name="e">イベント</param>
 		private void dataGridView1_DefaultValuesNeeded(object sender, System.Windows.Forms.DataGridViewRowEventArgs e)
 		{
-			// This runs when the user starts a new row, and reserves a fresh card ID from the set
-			// for it.
+			// This runs when the user starts a new row (under Mono through CellBeginEdit), and
+			// reserves a fresh card ID from the set for it.
 			e.Row.Cells["editCardIDColumn"].Value = this.m_cardSet.GetNewCardID().ToString();
 			e.Row.Cells["editSoundMarkColumn"].Value = null;
 			e.Row.Cells["editEnabledColumn"].Value = true;
+		}
+
+		/// <summary>
+		/// セル編集開始時の処理を行います。
+		/// </summary>
+		/// <param name="sender">イベント発生元</param>
+		/// <param name="e">イベント</param>
+		private void dataGridView1_CellBeginEdit(object sender, System.Windows.Forms.DataGridViewCellCancelEventArgs e)
+		{
+			// Mono's grid raises no DefaultValuesNeeded, so a new row gets its values here.
+			if (this.dataGridView1["editCardIDColumn", e.RowIndex].Value == null)
+				dataGridView1_DefaultValuesNeeded(sender,
+					new System.Windows.Forms.DataGridViewRowEventArgs(this.dataGridView1.Rows[e.RowIndex]));
 		}
 
 		/// <summary>
@@ -953,6 +966,7 @@ namespace ImageFlashProject
 			this.dataGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
 			this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
 			this.dataGridView1.RowPrePaint += new System.Windows.Forms.DataGridViewRowPrePaintEventHandler(this.dataGridView1_RowPrePaint);
+			this.dataGridView1.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dataGridView1_CellBeginEdit);
 			this.dataGridView1.DefaultValuesNeeded += new System.Windows.Forms.DataGridViewRowEventHandler(this.dataGridView1_DefaultValuesNeeded);
 			this.dataGridView1.SelectionChanged += new System.EventHandler(this.dataGridView1_SelectionChanged);
 			// 

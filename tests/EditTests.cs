@@ -145,10 +145,16 @@ namespace ImageFlashProject.Tests
                 Select(f, 1);
                 Ui.Click(f, "soundFileButton");
                 Ui.Click(f, "saveButton");
-                Ui.Get<DataGridView>(f, "dataGridView1")["editText2Column", 0].Value = "mandarin";
+                var grid = Ui.Get<DataGridView>(f, "dataGridView1");
+                grid["editText2Column", 0].Value = "mandarin";
+                // A card typed into the new row gets the next free ID and 表示.
+                grid.CurrentCell = grid["editText1Column", grid.NewRowIndex];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "bird";
+                grid.EndEdit();
                 Ui.Click(f, "saveButton");
             }), Ok, Ui.OpenFiles(list), Ui.OpenFiles(wav), Ok, Ok);
-            Assert.Equal("2,みかん,mandarin,Sound/2.wav,1\n1,りんご,apple,Sound/1.wav,1\n3,みかん,orange,,1\n", Data.Csv("果物"));
+            Assert.Equal("2,みかん,mandarin,Sound/2.wav,1\n1,りんご,apple,Sound/1.wav,1\n3,みかん,orange,,1\n4,bird,,,1\n", Data.Csv("果物"));
             Assert.Equal(File.ReadAllBytes(wav), File.ReadAllBytes(Path.Combine(sound, "1.wav")));
         }
 
